@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class CameraShaking : MonoBehaviour
+{
+    public Transform ChosenCamera;
+
+    public CameraShaking()
+    {
+    }
+
+    /// <summary>
+    /// Adds a random offset of up to 0.02 on each axis every frame while enabled. The offsets pile
+    /// onto the current position, and nothing restores the start point.
+    /// </summary>
+    public virtual void Update()
+    {
+        float num1 = UnityEngine.Random.Range(0.02f, -0.02f);
+        float num2 = UnityEngine.Random.Range(0.02f, -0.02f);
+        float num3 = UnityEngine.Random.Range(0.02f, -0.02f);
+        ((Component) ChosenCamera).transform.position = ((Component) ChosenCamera).transform.position + new Vector3(num1, num2, num3);
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,96 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Picks the nearest enemy, then asteroid, on the "t" key and aims the third-person camera at it.
+/// </summary>
+[Serializable]
+public class CameraTargeting : MonoBehaviour
+{
+    public Transform Player;
+    public GameObject MainCamera;
+    public GameObject ThirdCamera;
+    public float damp = 3f;
+    public float distance;
+    public GameObject[] targetList;
+    [NonSerialized]
+    public static bool HoldFire;
+    [NonSerialized]
+    public static object currentTarget;
+
+    public void Update()
+    {
+        bool flag = true;
+        // When nothing is targeted the target is the player, and firing is held so shots don't go
+        // at the own ship.
+        if (RuntimeServices.EqualityOperator(currentTarget, Player))
+        {
+            HoldFire = true;
+        }
+        else
+        {
+            HoldFire = false;
+        }
+        targetList = GameObject.FindGameObjectsWithTag("Enemy");
+        // Starts at infinity so the first object found always becomes the best so far.
+        float a = 1f / 0f;
+        GameObject[] objArray = targetList;
+        int index = 0;
+        int length = ((Array) objArray).Length;
+        Transform bestTarget = null;
+        for (; index < length; ++index)
+        {
+            GameObject obj1 = objArray[index];
+            Vector3 position = obj1.transform.position;
+            // Squared distance is enough to compare which is nearest without a square root.
+            float num = (position - transform.position).sqrMagnitude;
+            if (!(num >= (double) a))
+            {
+                bestTarget = obj1.transform;
+                a = num;
+            }
+            if (Input.GetKeyDown("t"))
+            {
+                currentTarget = bestTarget;
+            }
+        }
+        // bestTarget is not reset here, so with no asteroids the nearest enemy stays chosen; an
+        // asteroid wins only if nearer than any enemy's pick is overwritten by the first asteroid
+        // found.
+        GameObject[] objArray2 = GameObject.FindGameObjectsWithTag("Asteroid");
+        int index2 = 0;
+        int length2 = ((Array) objArray2).Length;
+        for (float num1 = 1f / 0f; index2 < length2; ++index2)
+        {
+            GameObject obj2 = objArray2[index2];
+            Vector3 position = obj2.transform.position;
+            float num = (position - transform.position).sqrMagnitude;
+            if (!(num >= num1))
+            {
+                bestTarget = obj2.transform;
+                num1 = num;
+            }
+            if (Input.GetKeyDown("t"))
+            {
+                currentTarget = bestTarget;
+            }
+        }
+        // With no key press yet, or after a camera switch clears it, the target falls back to the
+        // player.
+        if (RuntimeServices.EqualityOperator(currentTarget, null))
+        {
+            currentTarget = (object) Player;
+        }
+        if (ThirdCamera.active == flag)
+        {
+            transform.rotation = Quaternion.Lerp(Player.transform.rotation, Player.transform.rotation, Time.deltaTime * 0f);
+            // The target is held as object, so LookAt is called by name at runtime.
+            UnityRuntimeServices.Invoke(transform, "LookAt", new object[] {
+                currentTarget
+            }, typeof (MonoBehaviour));
+            transform.position = Player.transform.position * distance;
+        }
+    }
+}

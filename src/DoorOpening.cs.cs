@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Toggles a door open and shut through its Animator when a "Trigger" collider enters.
+/// </summary>
+[Serializable]
+public class DoorOpening : MonoBehaviour
+{
+    public object ka;
+    public AudioClip DoorOpen;
+    public bool DoorIsOpened;
+
+    public DoorOpening()
+    {
+    }
+
+    /// <summary>
+    /// The Animator is fetched by name and driven by late-bound property sets.
+    /// </summary>
+    public virtual void Start()
+    {
+        ka = ((Component) this).GetComponent("Animator");
+        DoorIsOpened = false;
+    }
+
+    /// <summary>
+    /// Unity runs this trigger handler as a coroutine.
+    /// </summary>
+    public virtual IEnumerator OnTriggerEnter(Collider hit)
+    {
+        bool flag = true;
+        if (((Component) hit).gameObject.tag == "Trigger" && !DoorIsOpened)
+        {
+            ((Component) this).collider.enabled = false;
+            RuntimeServices.SetProperty(ka, "enabled", (object) true);
+            // Speed 1 plays the clip forward to open; the other branch uses -1 to play it back and
+            // close.
+            RuntimeServices.SetProperty(ka, "speed", (object) 1f);
+            ((Component) this).audio.PlayOneShot(DoorOpen);
+            DoorIsOpened = true;
+            yield return new WaitForSeconds(1f);
+            // Disabling the Animator freezes the door at its end pose.
+            RuntimeServices.SetProperty(ka, "enabled", (object) false);
+            ((Component) this).collider.enabled = true;
+        }
+        else if (((Component) hit).gameObject.tag == "Trigger" && DoorIsOpened == flag)
+        {
+            ((Component) this).collider.enabled = false;
+            RuntimeServices.SetProperty(ka, "enabled", (object) true);
+            RuntimeServices.SetProperty(ka, "speed", (object) -1f);
+            ((Component) this).audio.PlayOneShot(DoorOpen);
+            DoorIsOpened = false;
+            yield return new WaitForSeconds(1f);
+            RuntimeServices.SetProperty(ka, "enabled", (object) false);
+            ((Component) this).collider.enabled = true;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Opens the main door once, only after FuseActiveMain.DoorUnlocked is set. Nothing here closes it
+/// again.
+/// </summary>
+[Serializable]
+public class DoorOpeningMain : MonoBehaviour
+{
+    public object DoorOpening;
+    public AudioClip DoorOpen;
+    public bool DoorIsOpened;
+
+    public DoorOpeningMain()
+    {
+    }
+
+    public virtual void Start()
+    {
+        this.DoorOpening = ((Component) this).GetComponent("Animator");
+        DoorIsOpened = false;
+    }
+
+    public virtual void OnTriggerEnter(Collider hit)
+    {
+        bool flag = true;
+        if (((Component) hit).gameObject.tag != "Trigger" || DoorIsOpened || FuseActiveMain.DoorUnlocked != flag)
+            return;
+        // Enabling the Animator starts the open clip; it is never disabled afterwards.
+        RuntimeServices.SetProperty(this.DoorOpening, "enabled", (object) true);
+        ((Component) this).audio.PlayOneShot(DoorOpen);
+        DoorIsOpened = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

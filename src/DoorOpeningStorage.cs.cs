@@ -1,0 +1,40 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Opens the storage door once FuseActive.DoorUnlocked is set and FlashProp is inactive.
+/// </summary>
+[Serializable]
+public class DoorOpeningStorage : MonoBehaviour
+{
+    public object DoorOpening;
+    public AudioClip DoorOpen;
+    public bool DoorIsOpened;
+    public GameObject FlashProp;
+
+    public DoorOpeningStorage()
+    {
+    }
+
+    public virtual void Start()
+    {
+        this.DoorOpening = ((Component) this).GetComponent("Animator");
+        DoorIsOpened = false;
+    }
+
+    public virtual void OnTriggerEnter(Collider hit)
+    {
+        bool flag = true;
+        // All four conditions must hold on the same entry; otherwise a later entry can retry.
+        if (((Component) hit).gameObject.tag != "Trigger" || DoorIsOpened || FuseActive.DoorUnlocked != flag || FlashProp.active)
+            return;
+        RuntimeServices.SetProperty(this.DoorOpening, "enabled", (object) true);
+        ((Component) this).audio.PlayOneShot(DoorOpen);
+        DoorIsOpened = true;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

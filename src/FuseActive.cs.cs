@@ -1,0 +1,80 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Shows a hint while the fuse is still out, and unlocks the storage door once the fuse object is
+/// inactive.
+/// </summary>
+[Serializable]
+public class FuseActive : MonoBehaviour
+{
+    public GameObject fuse;
+    public GameObject fuseIn;
+    public AudioClip PickupSound;
+    public GUIText GUIGetFuse;
+    public GUIText GUIHaveFuse;
+    [NonSerialized]
+    public static bool DoorUnlocked;
+    public bool DoorLocked;
+
+    public FuseActive()
+    {
+        DoorLocked = true;
+    }
+
+    static FuseActive()
+    {
+    }
+
+    public virtual void Start()
+    {
+        fuse.SetActive(true);
+        fuseIn.SetActive(false);
+        ((Behaviour) GUIGetFuse).enabled = false;
+        ((Behaviour) GUIHaveFuse).enabled = false;
+        DoorUnlocked = false;
+        DoorLocked = true;
+    }
+
+    public virtual void OnTriggerEnter(Collider hit)
+    {
+        bool flag = true;
+        // Runs when the fuse object is inactive (taken). DoorUnlocked makes this happen only once.
+        if (((Component) hit).gameObject.tag == "Trigger" && !fuse.activeInHierarchy && !DoorUnlocked)
+            StartCoroutine_Auto(HavingFuse());
+        // This needs the fuse still active, so it never runs in the same call as the branch above.
+        if (!(((Component) hit).gameObject.tag == "Trigger") || !fuse.activeInHierarchy || DoorLocked != flag)
+            return;
+        StartCoroutine_Auto(GettingFuse());
+    }
+
+    public virtual System.Collections.IEnumerator GettingFuse()
+    {
+        // DoorLocked doubles as a 3 s cooldown, so repeated entries do not stack hints.
+        DoorLocked = false;
+        ((Behaviour) GUIGetFuse).enabled = true;
+        yield return new WaitForSeconds(3f);
+        ((Behaviour) GUIGetFuse).enabled = false;
+        DoorLocked = true;
+    }
+
+    public virtual System.Collections.IEnumerator HavingFuse()
+    {
+        // Set before the first yield, so a second entry in the same moment cannot start another
+        // HavingFuse.
+        DoorUnlocked = true;
+        fuseIn.SetActive(true);
+        ((Component) this).audio.PlayOneShot(PickupSound);
+        yield return new WaitForSeconds(0.15f);
+        ((Behaviour) GUIHaveFuse).enabled = true;
+        yield return new WaitForSeconds(3f);
+        ((Behaviour) GUIHaveFuse).enabled = false;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
