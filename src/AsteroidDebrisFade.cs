@@ -10,7 +10,7 @@ using UnityScript.Lang;
 public class AsteroidDebrisFade : MonoBehaviour
 {
     public float fadeSpeed = 2f;
-    public GameObject Rock;
+    public Material Rock;
 
     public void Update() => BeginFade();
 
