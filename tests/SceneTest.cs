@@ -20,6 +20,12 @@ public abstract class SceneTest
 
     protected string Log => trace.ToString();
 
+    /// <summary>Each line stands in the trace.</summary>
+    protected void Logged(params string[] lines)
+    {
+        foreach (var line in lines) Assert.Contains(line + "\n", Log.Replace("\r", ""));
+    }
+
     protected static T Add<T>(string objectName, params string[] fields) where T : MonoBehaviour =>
         (T)Scene.Add(objectName, typeof(T), fields);
 
