@@ -20,24 +20,24 @@ public class HullTests : SceneTest
         var counter = Add<HealthCounter>("Health");
         var display = Add<DisplayHealth>("Display");
         Scene.Frame();
-        Scene.Enter("Front", "PulseProjectileEnemy");
-        Scene.Enter("LeftNac", "DroidProjectile");
-        Scene.Enter("Lower", "PulseProjectileEnemy");
-        Scene.Enter("RightNac", "DroidProjectile");
-        Scene.Frame();
-        Assert.Equal(99, front.healthPoints);
-        Assert.Equal(99.6f, left.healthPoints, 4);
-        Assert.Equal(99, lower.healthPoints);
-        Assert.Equal(99.6f, right.healthPoints, 4);
-        Assert.Equal(96, HealthCounter.health);
-        Assert.Equal("96", display.healthtext.text);
-        Logged("[0.02] Front plays ShipHit", "[0.02] RightNac plays ShipHit");
+        foreach (var section in new[] { "Front", "LeftNac", "Lower", "RightNac" })
+        {
+            Scene.Enter(section, "PulseProjectileEnemy");
+            Scene.Frame();
+            Scene.Enter(section, "DroidProjectile");
+            Scene.Frame();
+            Assert.Equal(2, Count(section + " plays ShipHit"));
+        }
+        foreach (var points in new[] { front.healthPoints, left.healthPoints, lower.healthPoints, right.healthPoints })
+            Assert.Equal(98.6f, points, 4);
+        Assert.Equal(92, HealthCounter.health);
+        Assert.Equal("92", display.healthtext.text);
 
         RunTo(5.02);
-        Assert.Equal(100, front.healthPoints);
-        Assert.Equal(96, HealthCounter.health);
+        Assert.Equal(99.6f, front.healthPoints, 4);
+        Assert.Equal(92, HealthCounter.health);
         RunTo(6.02);
-        Assert.Equal(97, HealthCounter.health);
+        Assert.Equal(93, HealthCounter.health);
 
         front.healthPoints = 80;
         HealthCounter.health = 76;
@@ -135,6 +135,8 @@ public class HullTests : SceneTest
         Add<GameOver>("Over", "Player=Sakuranbo");
         zone.Player.position = new Vector3(0, 0, 24);
         RunTo(1.5);
+        Assert.True(zone.APWarning.active);
+        RunTo(7.48);
         Assert.True(zone.APWarning.active);
         RunTo(7.5);
         Assert.False(zone.APWarning.active);
