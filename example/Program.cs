@@ -104,8 +104,9 @@ static class Program
         object value = null;
         var names = path.Split('.');
         const BindingFlags Members = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
-        var holder = Scene.ScriptsOn(target).FirstOrDefault(s => s.GetType().GetField(names[0], Members) != null);
-        if (holder != null) value = holder.GetType().GetField(names[0], Members).GetValue(holder);
+        var holder = Scene.ScriptsOn(target).Select(s => (script: s, field: s.GetType().GetField(names[0], Members)))
+            .FirstOrDefault(h => h.field != null);
+        if (holder.field != null) value = holder.field.GetValue(holder.script);
         else if (typeof(GameObject).GetProperty(names[0]) is PropertyInfo property) value = property.GetValue(target);
         else
         {

@@ -79,9 +79,8 @@ namespace UnityEngine
         /// <summary>The component of that type; a built-in one is made when first asked for.</summary>
         internal Component Get(Type type)
         {
-            foreach (var c in components)
-                if (type.IsInstanceOfType(c)) return c;
-            if (typeof(MonoBehaviour).IsAssignableFrom(type)) return null;
+            var found = Existing(type);
+            if (found != null || typeof(MonoBehaviour).IsAssignableFrom(type)) return found;
             var made = (Component)Activator.CreateInstance(type, true);
             made.owner = this;
             components.Add(made);
