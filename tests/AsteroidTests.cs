@@ -1,4 +1,3 @@
-using System.Linq;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -28,7 +27,7 @@ public class AsteroidTests : SceneTest
         Near(new Vector3(0.01f, 0.01f, 0.01f), rock.transform.position, 0.001f);
         for (int hit = 0; hit < 9; hit++) Scene.Enter("Rock", "PulseProjectile");
         Scene.Enter("Rock", "PulseProjectileEnemy");
-        Assert.Equal(10, Log.Split('\n').Count(l => l.EndsWith("Rock plays AsteroidHit")));
+        Assert.Equal(10, Count("Rock plays AsteroidHit"));
         RunTo(1);
         Assert.True(rock.collider.enabled);
         RunTo(1.02);
@@ -42,7 +41,7 @@ public class AsteroidTests : SceneTest
         Add<Test>("Target");
         Scene.Enter("Target", "PulseProjectile");
         Scene.Enter("Target", "Enemy");
-        Assert.Single(Log.Split('\n'), l => l.EndsWith("Target plays AsteroidHit"));
+        Assert.Equal(1, Count("Target plays AsteroidHit"));
         Add<ImpactLife>("Spark");
         RunTo(4.52);
         Assert.NotNull(Obj("Spark"));

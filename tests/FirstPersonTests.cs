@@ -1,4 +1,3 @@
-using System.Linq;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -49,8 +48,6 @@ public class FirstPersonTests : SceneTest
         Scene.Press("f");
         Assert.True(control.Torch.active);
     }
-
-    int Count(string change) => Log.Split('\n').Count(l => l.EndsWith(change));
 
     [Theory]
     [InlineData("YouAreSlenderman", true)]

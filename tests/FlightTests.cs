@@ -5,7 +5,7 @@ using Xunit;
 
 public class FlightTests : SceneTest
 {
-    int Shots => Log.Split('\n').Count(l => l.EndsWith("spawn Projectile(Clone)"));
+    int Shots => Count("spawn Projectile(Clone)");
 
     [Fact]
     public void Job08_Flight_MovesTurnsAndRecharges()

@@ -1,13 +1,10 @@
 using System;
-using System.Linq;
 using StandIn;
 using UnityEngine;
 using Xunit;
 
 public class HullTests : SceneTest
 {
-    int Count(string change) => Log.Split('\n').Count(l => l.EndsWith(change));
-
     [Fact]
     public void Job12_HullDamage_SectionsAndGlobalHealth()
     {

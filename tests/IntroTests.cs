@@ -1,4 +1,3 @@
-using System.Linq;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -84,7 +83,7 @@ public class IntroTests : SceneTest
         blowUp.Ship.SetActive(false);
         Scene.Frame();
         Assert.False(blowUp.Explosion.active);
-        Assert.Single(Log.Split('\n'), l => l.EndsWith("Explosion shown"));
+        Assert.Equal(1, Count("Explosion shown"));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -19,6 +20,9 @@ public abstract class SceneTest
     }
 
     protected string Log => trace.ToString();
+
+    /// <summary>How many trace lines end with that change.</summary>
+    protected int Count(string change) => Log.Split('\n').Count(l => l.EndsWith(change));
 
     /// <summary>Each line stands in the trace.</summary>
     protected void Logged(params string[] lines)
