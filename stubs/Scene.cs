@@ -16,7 +16,9 @@ namespace StandIn
 {
     public static class Scene
     {
-        internal const float FrameLength = 0.02f;
+        /// <summary>A frame's length: exact in double for the clock, Time.deltaTime's float for the scripts.</summary>
+        const double FrameSeconds = 0.02;
+        internal const float FrameLength = (float)FrameSeconds;
         const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         sealed class Routine
@@ -41,7 +43,7 @@ namespace StandIn
         internal static int FrameIndex => frame;
 
         /// <summary>The time of the frame that runs next (or is running).</summary>
-        internal static double Now => Math.Round(frame * (double)FrameLength, 6);
+        internal static double Now => Math.Round(frame * FrameSeconds, 6);
 
         /// <summary>Empties the scene and sets time, input, level and cursor back, for a new run.</summary>
         public static void Reset()
@@ -182,7 +184,7 @@ namespace StandIn
         /// <summary>Runs frames for that many seconds.</summary>
         public static void Wait(double seconds)
         {
-            for (long n = (long)Math.Round(seconds / FrameLength); n > 0; n--) Frame();
+            for (long n = (long)Math.Round(seconds / FrameSeconds); n > 0; n--) Frame();
         }
 
         /// <summary>Start for each live script that has not had it, then the message, in the order they were added.</summary>
@@ -230,7 +232,7 @@ namespace StandIn
                 routine.done = true;
                 return;
             }
-            routine.resumeAt = Now + (routine.body.Current is WaitForSeconds wait ? wait.seconds : FrameLength);
+            routine.resumeAt = Now + (routine.body.Current is WaitForSeconds wait ? wait.seconds : FrameSeconds);
         }
 
         internal static void StopCoroutines(GameObject owner)

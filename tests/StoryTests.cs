@@ -72,23 +72,24 @@ public class StoryTests : SceneTest
         d2.WaypointCS.SetActive(false);
         Scene.Frame();
         Assert.True(d2.Dialogue15.active && cargo.LeftTopEngine.active && cargo.transform.position.x > x);
-        RunTo(52);
+        // Reached late in the run: the 8 s wait that follows must still end on its frame.
+        RunTo(61.52);
         cargo.transform.position = new Vector3(59, 0, 0);
         Scene.Wait(0.04);
         Assert.True(ShipReachedPoint.AtPointOne && d2.Dialogue16.active);
-        RunTo(81);
+        RunTo(90.52);
         Assert.True(d2.EngageEnemy);
         Scene.Enter("EnemyShipGroup", "PulseProjectile");
-        RunTo(96);
+        RunTo(105.52);
         Assert.True(DamageCounterEnemy.EnemyShipGone && d2.DryDockWP);
         cargo.transform.position = new Vector3(5, 0, 0);
         Scene.Frame();
         Assert.True(ShipReachedPoint.ObjectiveDone && !cargo.Ship.active);
-        RunTo(115);
+        RunTo(124.52);
         Assert.True(DialogueD2.Dialogue03Start && d2.WaypointGroup.active && d2.WaypointDD.active);
         Logged("[4.00] Dialogue11 shown", "[10.00] CargoshipGroup shown", "[25.00] CargoCamera shown", "[38.00] CargoCamera hidden",
-            "[52.04] Escort plays D16Attention", "[63.04] KansaiiCamera shown", "[74.04] Dialogue17 shown",
-            "[81.04] Escort plays D18HoldYour", "[96.04] Escort plays D20TheCargo", "[109.04] Dialogue201 shown");
+            "[61.56] Escort plays D16Attention", "[69.56] Dialogue16 hidden", "[72.56] KansaiiCamera shown",
+            "[83.56] Dialogue17 shown", "[90.56] Escort plays D18HoldYour", "[105.56] Escort plays D20TheCargo", "[118.56] Dialogue201 shown");
     }
 
     [Fact]
