@@ -181,10 +181,14 @@ namespace StandIn
             frame++;
         }
 
-        /// <summary>Runs frames for that many seconds.</summary>
-        public static void Wait(double seconds)
+        /// <summary>Runs frames for that many seconds, doing what is given (if anything) before each.</summary>
+        public static void Wait(double seconds, Action beforeEachFrame = null)
         {
-            for (long n = (long)Math.Round(seconds / FrameSeconds); n > 0; n--) Frame();
+            for (long n = (long)Math.Round(seconds / FrameSeconds); n > 0; n--)
+            {
+                beforeEachFrame?.Invoke();
+                Frame();
+            }
         }
 
         /// <summary>Start for each live script that has not had it, then the message, in the order they were added.</summary>
