@@ -68,7 +68,8 @@ static class Program
             Console.WriteLine("unknown script: " + scriptName);
             return;
         }
-        var wrong = fields.FirstOrDefault(f => !f.Contains('=') || !Fits(script.GetField(f.Substring(0, f.IndexOf('='))), f.Substring(f.IndexOf('=') + 1)));
+        var wrong = fields.FirstOrDefault(f => !f.Contains('=')
+            || !Fits(script.GetField(f.Substring(0, f.IndexOf('='))), f.Substring(f.IndexOf('=') + 1)));
         if (wrong != null)
         {
             Console.WriteLine("unknown field: " + wrong);
