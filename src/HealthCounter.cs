@@ -35,6 +35,7 @@ public bool StateHull;
 		HULL50.active = false;
 		HULL20.active = false;
 		StateHull = false;
+		ShipExp = false;
 	}
 	
 	void Update () {
@@ -63,8 +64,7 @@ public bool StateHull;
 		}
 
 
-	// Only values below 1 trigger destruction. ShipExp is static and is never reset here, so it
-	// stays true after a reload.
+	// Only values below 1 trigger destruction. ShipExp is static, so Start clears it for a new run.
 	if(health < 1 && ShipExp == false)
 	{
 	ShipExp = true;

@@ -126,7 +126,7 @@ public class HullTests : SceneTest
     public void Job13_AnomalyZoneAndGameOver()
     {
         HealthCounter.health = 100;
-        HealthCounter.ShipExp = false;
+        HealthCounter.ShipExp = true; // as an earlier run that ended in game over left it
         var zone = Add<DestroyZone>("Zone");
         var counter = Add<HealthCounter>("Health");
         Add<GameOver>("Over", "Player=Sakuranbo");
