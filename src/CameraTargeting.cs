@@ -56,13 +56,12 @@ public class CameraTargeting : MonoBehaviour
                 currentTarget = bestTarget;
             }
         }
-        // bestTarget is not reset here, so with no asteroids the nearest enemy stays chosen; an
-        // asteroid wins only if nearer than any enemy's pick is overwritten by the first asteroid
-        // found.
+        // bestTarget is not reset here, so with no asteroids the nearest enemy stays chosen; the
+        // search goes on from that enemy's distance, so an asteroid wins only if nearer.
         GameObject[] objArray2 = GameObject.FindGameObjectsWithTag("Asteroid");
         int index2 = 0;
         int length2 = ((Array) objArray2).Length;
-        for (float num1 = 1f / 0f; index2 < length2; ++index2)
+        for (float num1 = a; index2 < length2; ++index2)
         {
             GameObject obj2 = objArray2[index2];
             Vector3 position = obj2.transform.position;
@@ -90,7 +89,7 @@ public class CameraTargeting : MonoBehaviour
             UnityRuntimeServices.Invoke(transform, "LookAt", new object[] {
                 currentTarget
             }, typeof (MonoBehaviour));
-            transform.position = Player.transform.position * distance;
+            transform.position = Player.transform.position - transform.forward * distance;
         }
     }
 }

@@ -30,13 +30,14 @@ public class FlightTests : SceneTest
     public void Job09_AimedFire_NearestEnemyTargetedAndAShotEvery03Seconds()
     {
         CameraTargeting.currentTarget = null;
-        var targeting = Add<CameraTargeting>("Targeting");
+        var targeting = Add<CameraTargeting>("Targeting", "distance=2");
         var port = Add<BottomWeaponPort>("Port");
         Add<MoveAround>("Player");
         var energy = Add<DisplayEnergy>("Energy");
         Obj("Projectile").tag = "PulseProjectile";
         Scene.Spawn("Near", "Enemy", new Vector3(10, 0, 10));
         Scene.Spawn("Far", "Enemy", new Vector3(0, 0, 40));
+        var rock = Scene.Spawn("Rock", "Asteroid", new Vector3(0, 0, 30));
         Scene.Spawn("Bottomspawnpoint", "Untagged", new Vector3(0, -1, 0));
         Scene.Frame();
         Scene.Hold("Jump");
@@ -56,6 +57,12 @@ public class FlightTests : SceneTest
         Near(port.transform.forward * 20, last.rigidbody.velocity, 0.1f);
         Assert.Equal(((int)MoveAround.WeaponEnergy).ToString(), energy.energytext.text);
         Assert.Equal(94, MoveAround.WeaponEnergy, 1);
+        rock.transform.position = new Vector3(0, 0, 5);
+        Scene.Press("t");
+        Assert.Same(rock.transform, CameraTargeting.currentTarget);
+        targeting.Player.position = new Vector3(5, 0, 0);
+        Scene.Frame();
+        Assert.Equal(2, Vector3.Distance(targeting.Player.position, targeting.transform.position), 3);
     }
 
     [Fact]
