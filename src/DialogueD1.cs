@@ -122,12 +122,16 @@ public class DialogueD1 : MonoBehaviour
 	void Update ()
 	{
 		bool correct = true;
-		// A new game from Intro clears the flag first so the intro restarts once, not every frame.
+		// A new game from Intro clears the flag first so the intro restarts once, not every frame;
+		// the stages already running stop and the tutorial starts over from its first state.
 		if(Intro.startgame == correct)
 		{
 			Intro.startgame = false;
 			Player.transform.position = new Vector3(15,0,0);
-			StartCoroutine(DialogueOne());
+			StopAllCoroutines();
+			NextDialogue = false;
+			TargetingSystem = false;
+			Start();
 		}
 		// The targeting explanation plays only after DialogueFour sets TargetingSystem and no
 		// caption is playing; it clears the flag so it runs once.

@@ -150,6 +150,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine_Auto(IEnumerator routine) => Scene.StartCoroutine(this, routine);
 
+        public void StopAllCoroutines() => Scene.StopCoroutines(this);
+
         internal override Component CopyTo(GameObject clone)
         {
             var copy = (MonoBehaviour)base.CopyTo(clone);

@@ -239,10 +239,11 @@ namespace StandIn
             routine.resumeAt = Now + (routine.body.Current is WaitForSeconds wait ? wait.seconds : FrameSeconds);
         }
 
-        internal static void StopCoroutines(GameObject owner)
+        /// <summary>Stops the coroutines of that script, or of every script on that object.</summary>
+        internal static void StopCoroutines(Object owner)
         {
             foreach (var routine in routines)
-                if (routine.owner.owner == owner) routine.done = true;
+                if (routine.owner == owner || routine.owner.owner == owner) routine.done = true;
         }
 
         internal static void Destroy(Object obj, float delay)

@@ -35,6 +35,16 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
+    public void Job07_Tutorial_ShownByTheIntroThenRestartedByItPlaysOnce()
+    {
+        Add<Intro>("Intro");
+        Add<DialogueD1>("D1");
+        RunTo(58);
+        Logged("[57.92] D1 plays D1WelcomePilot");
+        Assert.Equal(1, Count("D1 plays D1WelcomePilot"));
+    }
+
+    [Fact]
     public void Job07_TargetWindow_GreenOncePreviousIsGoneThenEnteredHidesBoth()
     {
         var window = Add<TargetWindow>("Window2", "CurrWindow=Window2", "PrevWindow=Window1");
