@@ -18,7 +18,7 @@ public float damp = 6.0f;
 public bool Retreat;
 public bool TurnShip;
 public bool AutoMove = true;
-static public bool FireWeapons;
+public bool FireWeapons;
 	
 	void Start () {
 		Retreat = true;

@@ -20,7 +20,7 @@ public float damp = 1.0f;
 /// </summary>
 public float dampzero;
 public float dampcircle = 0.5f;
-static public bool FireWeapons;
+public bool FireWeapons;
 public Transform Projectile;
 public float savedTime;
 public Transform LookAtTarget;
@@ -46,8 +46,7 @@ public Transform LookAtTarget;
       	}       
 		}
 		
- 		// FireWeapons is static and shared by every EnemyAI, so the last enemy updated in a frame
- 		// sets it. At exactly ShootDist it is left unchanged.
+ 		// Each enemy holds its own FireWeapons. At exactly ShootDist it is left unchanged.
  		if(Vector3.Distance(transform.position,Player.position) < ShootDist)
         FireWeapons = true;
                 

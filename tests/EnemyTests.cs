@@ -15,12 +15,14 @@ public class EnemyTests : SceneTest
         enemy.transform.position = new Vector3(0, 0, 30);
         Scene.Wait(3);
         Assert.InRange(Vector3.Distance(enemy.transform.position, Vector3.zero), 11, 25);
-        Assert.False(EnemyAI.FireWeapons);
+        Assert.False(enemy.FireWeapons);
 
+        var far = Add<EnemyAI>("Far", "LookAtTarget=Player");
+        far.transform.position = new Vector3(0, 0, 30);
         enemy.transform.position = new Vector3(0, 0, 5.5f);
         enemy.transform.rotation = Quaternion.identity;
         Scene.Frame();
-        Assert.True(EnemyAI.FireWeapons);
+        Assert.True(enemy.FireWeapons && !far.FireWeapons);
         Assert.True(enemy.transform.forward.z < 1);
 
         enemy.transform.position = new Vector3(3, 0, 0);
@@ -30,25 +32,26 @@ public class EnemyTests : SceneTest
 
         enemy.transform.position = new Vector3(0, 0, 10.5f);
         Scene.Frame();
-        Assert.False(EnemyAI.FireWeapons);
+        Assert.False(enemy.FireWeapons);
     }
 
     [Fact]
     public void Job15_Drone_DriftsThenChasesAndFiresThenRetreatsWhenClose()
     {
         var droid = Add<DroidAI>("Droid", "LookAtTarget=Player");
+        var drifting = Add<DroidAI>("Drifting", "LookAtTarget=Player", "AutomoveTimer=100");
         droid.transform.position = new Vector3(0, 0, 20);
         Scene.Wait(9.98);
         Near(new Vector3(0, 0, 20 + 499 * 0.12f), droid.transform.position);
-        Assert.False(DroidAI.FireWeapons);
+        Assert.False(droid.FireWeapons);
         Scene.Wait(2);
-        Assert.True(DroidAI.FireWeapons);
+        Assert.True(droid.FireWeapons && !drifting.FireWeapons);
         Assert.True(droid.transform.forward.z < 0);
 
         droid.transform.position = new Vector3(0, 0, 3.5f);
         Scene.Frame();
         Assert.True(droid.Retreat && droid.TurnShip);
-        Assert.False(DroidAI.FireWeapons);
+        Assert.False(droid.FireWeapons);
     }
 
     [Fact]
