@@ -23,22 +23,24 @@ public class WalkingSound : MonoBehaviour {
         audio.loop = true;
     }
     /// <summary>
-    /// Footsteps stay silent for the 1.3 s jump, then the current clip resumes.
+    /// Footsteps stay silent for the 1.3 s jump, then the current clip resumes if a walking key is
+    /// still held.
     /// </summary>
     public IEnumerator JumpSound()
     {
         audio.Stop();
         yield return new WaitForSeconds(1.3f);
         inTheAir = false;
-        audio.Play();
+        if (Input.GetKey("up") || Input.GetKey("down"))
+            audio.Play();
     }
 	void Update () 
 	{
         bool Beta = true;
 
-        // GetButton is true on every frame Jump is held, so each such frame starts another
-        // JumpSound.
-        if (Input.GetButton("Jump"))
+        // GetButton is true on every frame Jump is held; inTheAir lets only one JumpSound run at a
+        // time.
+        if (Input.GetButton("Jump") && !inTheAir)
         {
             inTheAir = true;
             if (inTheAir == Beta)

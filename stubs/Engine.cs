@@ -28,6 +28,8 @@ namespace UnityEngine
 
         public static bool GetButton(string buttonName) => held.Contains(buttonName);
 
+        public static bool GetKey(string name) => held.Contains(name);
+
         /// <summary>True in the first frame after the host pressed it.</summary>
         public static bool GetKeyDown(string name) => pressedIn.TryGetValue(name, out var at) && at == Scene.FrameIndex;
 

@@ -27,16 +27,22 @@ public class FirstPersonTests : SceneTest
         Assert.Equal(6, motor.speed);
         Near(new Vector3(0, 0, 24), motor.transform.position);
 
-        Scene.Press("Jump");
-        Scene.Wait(1.26);
+        Scene.Hold("Jump");
+        Scene.Wait(0.1);
+        Scene.Release("Jump");
+        Scene.Wait(1.16);
         Assert.False(sound.audio.isPlaying);
-        Scene.Wait(0.04);
+        Scene.Wait(0.14);
         Assert.True(sound.audio.isPlaying);
+        Assert.Equal(3, Count("Player plays walking"));
 
         Scene.Release("up");
         Scene.SetAxis("Mouse X", 2);
         Scene.Wait(0.18);
         Near(Vector3.right, motor.transform.forward, 0.01f);
+        Scene.Press("Jump");
+        Scene.Wait(1.4);
+        Assert.False(sound.audio.isPlaying);
     }
 
     [Fact]
