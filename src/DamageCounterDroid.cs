@@ -53,11 +53,9 @@ public class DamageCounterDroid : MonoBehaviour
         if (hit.gameObject.tag == "HULL" && !EnemyShipGone) { StartCoroutine(ShipDestroyed()); }
         if (hit.gameObject.tag == "Asteroid" && !EnemyShipGone) { StartCoroutine(ShipDestroyed()); }
         if (hit.gameObject.tag == "Station" && !EnemyShipGone) { StartCoroutine(ShipDestroyed()); }
-        // These repeat the contacts without the flag check, so one contact can start two
-        // overlapping destroy coroutines.
-        if (hit.gameObject.tag == "HULL") { StartCoroutine(ShipDestroyed()); }
-        if (hit.gameObject.tag == "Asteroid") { StartCoroutine(ShipDestroyed()); }
-        if (hit.gameObject.tag == "Station") { StartCoroutine(ShipDestroyed()); }
+        if (hit.gameObject.tag == "HULL" && !EnemyShipGone) { StartCoroutine(ShipDestroyed()); }
+        if (hit.gameObject.tag == "Asteroid" && !EnemyShipGone) { StartCoroutine(ShipDestroyed()); }
+        if (hit.gameObject.tag == "Station" && !EnemyShipGone) { StartCoroutine(ShipDestroyed()); }
     }
 
     public IEnumerator ShipDestroyed()

@@ -96,6 +96,7 @@ public class DialogueD2 : MonoBehaviour
 		Dialogue14.active = false;
 		Dialogue15.active = false;
 		Dialogue16.active = false;
+		Dialogue161.active = false;
 		Dialogue17.active = false;
 		Dialogue18.active = false;
 		Dialogue19.active = false;

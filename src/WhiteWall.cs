@@ -34,7 +34,7 @@ public class WhiteWall : MonoBehaviour
 		MainCamera.SetActive (false);
 		ElevatorCamera.SetActive (true);
 		script.enabled = false;
-		script.enabled = false;
+		script2.enabled = false;
 		// AllDone blocks re-entry before the first yield.
 		AllDone = true;
 		ElevatorCamera.transform.position = new Vector3 (80, 50, 0);
