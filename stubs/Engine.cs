@@ -45,7 +45,7 @@ namespace UnityEngine
             return 0;
         }
 
-        static float Key(string name) => held.Contains(name) ? 1 : 0;
+        static float Key(string name) => GetKey(name) ? 1 : 0;
     }
 
     public static class Application
