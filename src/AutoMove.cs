@@ -25,7 +25,6 @@ public class AutoMove : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
         if (!Jump)
         {
             transform.position = transform.position + transform.forward * MoveSpeed * Time.deltaTime;
@@ -37,10 +36,10 @@ public class AutoMove : MonoBehaviour
         }
         // Update starts a new Jumping coroutine every frame while the signal is set, each ending
         // in the same level load.
-        if (DialogueD3.SakuranboJumping != flag)
+        if (!DialogueD3.SakuranboJumping)
             return;
         StartCoroutine(Jumping());
-        if (Jump != flag)
+        if (!Jump)
             return;
         transform.position = transform.position + transform.forward * JumpSpeed * Time.deltaTime;
         transform.Rotate(rotateSpeedX, rotateSpeedY, rotateSpeedZ);

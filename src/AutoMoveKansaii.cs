@@ -19,17 +19,16 @@ public class AutoMoveKansaii : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
         if (!Jump)
         {
             transform.position = transform.position + transform.forward * MoveSpeed * Time.deltaTime;
             transform.Rotate(rotateSpeedX, rotateSpeedY, rotateSpeedZ);
         }
         // Jumping is restarted every frame the signal is set; each one ends in the same Destroy.
-        if (DialogueD3.EnemyJumping != flag)
+        if (!DialogueD3.EnemyJumping)
             return;
         StartCoroutine(Jumping());
-        if (Jump != flag)
+        if (!Jump)
             return;
         transform.position = transform.position + transform.forward * JumpSpeed * Time.deltaTime;
         transform.Rotate(rotateSpeedX, rotateSpeedY, rotateSpeedZ);

@@ -25,7 +25,6 @@ public class AutoMoveSakuranbo : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
         if (!Jump)
         {
             transform.position = transform.position + transform.forward * MoveSpeed * Time.deltaTime;
@@ -36,10 +35,10 @@ public class AutoMoveSakuranbo : MonoBehaviour
             RightBigEngine.active = false;
         }
         // Jumping starts every frame the signal holds, so several level loads can be queued.
-        if (DialogueD3.SakuranboJumping != flag)
+        if (!DialogueD3.SakuranboJumping)
             return;
         StartCoroutine(Jumping());
-        if (Jump != flag)
+        if (!Jump)
             return;
         transform.position = transform.position + transform.forward * JumpSpeed * Time.deltaTime;
         transform.Rotate(rotateSpeedX, rotateSpeedY, rotateSpeedZ);

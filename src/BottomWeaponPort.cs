@@ -30,9 +30,8 @@ public class BottomWeaponPort : MonoBehaviour
 
     public IEnumerator FireWeapons()
     {
-        bool flag = true;
         // Energy must be above 9 to fire, though each shot costs only 2.
-        if (MoveAround.CanFire == flag && MoveAround.WeaponEnergy > 9)
+        if (MoveAround.CanFire && MoveAround.WeaponEnergy > 9)
         {
             MoveAround.CanFire = false;
             Transform transform = (Transform)Instantiate(Projectile, GameObject.Find("Bottomspawnpoint").transform.position, Quaternion.identity);

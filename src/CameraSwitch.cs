@@ -22,9 +22,8 @@ public class CameraSwitch : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
         // Exactly one camera must be active for any branch to match; else "v" does nothing.
-        if (Input.GetKeyDown("v") && !MainCamera.active && !FirstCamera.active && ThirdCamera.active == flag)
+        if (Input.GetKeyDown("v") && !MainCamera.active && !FirstCamera.active && ThirdCamera.active)
         {
             // Cleared so targeting falls back to the player and fire is held in first-person view.
             CameraTargeting.currentTarget = null;
@@ -35,7 +34,7 @@ public class CameraSwitch : MonoBehaviour
             script2.enabled = false;
             script3.enabled = true;
         }
-        else if (Input.GetKeyDown("v") && !MainCamera.active && FirstCamera.active == flag && !ThirdCamera.active)
+        else if (Input.GetKeyDown("v") && !MainCamera.active && FirstCamera.active && !ThirdCamera.active)
         {
             FirstCamera.active = false;
             ThirdCamera.active = false;
@@ -44,7 +43,7 @@ public class CameraSwitch : MonoBehaviour
             script2.enabled = false;
             script3.enabled = true;
         }
-        else if (Input.GetKeyDown("v") && MainCamera.active == flag && !FirstCamera.active && !ThirdCamera.active)
+        else if (Input.GetKeyDown("v") && MainCamera.active && !FirstCamera.active && !ThirdCamera.active)
         {
             ThirdCamera.active = true;
             MainCamera.active = false;

@@ -22,7 +22,6 @@ public class CameraTargeting : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
         // When nothing is targeted the target is the player, and firing is held so shots don't go
         // at the own ship.
         if (RuntimeServices.EqualityOperator(currentTarget, Player))
@@ -82,7 +81,7 @@ public class CameraTargeting : MonoBehaviour
         {
             currentTarget = (object) Player;
         }
-        if (ThirdCamera.active == flag)
+        if (ThirdCamera.active)
         {
             transform.rotation = Quaternion.Lerp(Player.transform.rotation, Player.transform.rotation, Time.deltaTime * 0f);
             // The target is held as object, so LookAt is called by name at runtime.

@@ -54,10 +54,9 @@ public class DamageCounterFrontHULL : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
         // RegenerateHealth is false during the wait, so only one regeneration coroutine runs at a
         // time.
-        if (!(healthPoints >= 100) && RegenerateHealth == flag) { StartCoroutine(RegenerateHull()); }
+        if (!(healthPoints >= 100) && RegenerateHealth) { StartCoroutine(RegenerateHull()); }
 
         // Smoke starts below 94 and stops only above 98, so it doesn't flicker around one value.
         if (!(healthPoints >= 94)) { ShipSmoke.active = true; }
@@ -65,7 +64,7 @@ public class DamageCounterFrontHULL : MonoBehaviour
 
         // Offline at 80 or less and back online at 90 or more; the gap keeps the state from
         // toggling on each heal point.
-        if (!(healthPoints > 80) && !WeaponsOffline.active && WeapOnline == flag)
+        if (!(healthPoints > 80) && !WeaponsOffline.active && WeapOnline)
         {
             script2.enabled = false;
             StartCoroutine(WeaponsAreOffline());

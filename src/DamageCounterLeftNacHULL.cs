@@ -28,9 +28,8 @@ public class DamageCounterLeftNacHULL : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
         // One point every 5 seconds, so healing from 90 to 100 takes about 50 seconds.
-        if (!(healthPoints >= 100) && RegenerateHealth == flag)
+        if (!(healthPoints >= 100) && RegenerateHealth)
             StartCoroutine(RegenerateHull());
         if (!(healthPoints >= 94))
             ShipSmoke.active = true;

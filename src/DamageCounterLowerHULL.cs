@@ -19,8 +19,7 @@ public class DamageCounterLowerHULL : MonoBehaviour
 
     public void Update()
     {
-        bool flag = true;
-        if (!(healthPoints >= 100) && RegenerateHealth == flag)
+        if (!(healthPoints >= 100) && RegenerateHealth)
             StartCoroutine(RegenerateHull());
         // Smoke comes on below 94 and goes off only above 98, leaving a band where it keeps its
         // state.

@@ -121,10 +121,9 @@ public class DialogueD1 : MonoBehaviour
 	
 	void Update ()
 	{
-		bool correct = true;
 		// A new game from Intro clears the flag first so the intro restarts once, not every frame;
 		// the stages already running stop and the tutorial starts over from its first state.
-		if(Intro.startgame == correct)
+		if(Intro.startgame == true)
 		{
 			Intro.startgame = false;
 			Player.transform.position = new Vector3(15,0,0);
@@ -135,27 +134,27 @@ public class DialogueD1 : MonoBehaviour
 		}
 		// The targeting explanation plays only after DialogueFour sets TargetingSystem and no
 		// caption is playing; it clears the flag so it runs once.
-		if(Input.GetKeyDown("t") && TargetingSystem == correct && NextDialogue == correct)
+		if(Input.GetKeyDown("t") && TargetingSystem == true && NextDialogue == true)
 			StartCoroutine(TargetingSystemWork());
 		
 		// Window 1 counts as passed when its final target is hidden while the window itself is
 		// still active.
-		if(TargetWindow1.active == correct && !FinalTarget1.active && NextDialogue == correct)
+		if(TargetWindow1.active == true && !FinalTarget1.active && NextDialogue == true)
 			StartCoroutine(DialogueTwo());
 		
-		if(TargetWindow2.active == correct && !FinalTarget2.active && NextDialogue == correct)
+		if(TargetWindow2.active == true && !FinalTarget2.active && NextDialogue == true)
 			StartCoroutine(DialogueThree());
 		
 		// WeaponTraining stops this check firing again, since WaypointGroup stays active during
 		// weapon training.
-		if(WaypointGroup.active == correct && !Waypoint1.active && NextDialogue == correct && !WeaponTraining)
+		if(WaypointGroup.active == true && !Waypoint1.active && NextDialogue == true && !WeaponTraining)
 			StartCoroutine(DialogueFour());
 		
 		// The stage ends only when all nine asteroids are inactive; DialogueFive hides
 		// AsteroidGroup so this check does not repeat.
-		if(AsteroidGroup.active == correct && 
-		   Asteroids.active == correct &&
-		   NextDialogue == correct &&
+		if(AsteroidGroup.active == true && 
+		   Asteroids.active == true &&
+		   NextDialogue == true &&
 		   !Asteroid1.active && 
 		   !Asteroid2.active &&  
 		   !Asteroid3.active &&  

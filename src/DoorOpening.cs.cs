@@ -31,7 +31,6 @@ public class DoorOpening : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider hit)
     {
-        bool flag = true;
         if (((Component) hit).gameObject.tag == "Trigger" && !DoorIsOpened)
         {
             ((Component) this).collider.enabled = false;
@@ -46,7 +45,7 @@ public class DoorOpening : MonoBehaviour
             RuntimeServices.SetProperty(ka, "enabled", (object) false);
             ((Component) this).collider.enabled = true;
         }
-        else if (((Component) hit).gameObject.tag == "Trigger" && DoorIsOpened == flag)
+        else if (((Component) hit).gameObject.tag == "Trigger" && DoorIsOpened)
         {
             ((Component) this).collider.enabled = false;
             RuntimeServices.SetProperty(ka, "enabled", (object) true);

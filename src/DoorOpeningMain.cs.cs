@@ -25,8 +25,7 @@ public class DoorOpeningMain : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        bool flag = true;
-        if (((Component) hit).gameObject.tag != "Trigger" || DoorIsOpened || FuseActiveMain.DoorUnlocked != flag)
+        if (((Component) hit).gameObject.tag != "Trigger" || DoorIsOpened || !FuseActiveMain.DoorUnlocked)
             return;
         // Enabling the Animator starts the open clip; it is never disabled afterwards.
         RuntimeServices.SetProperty(this.DoorOpening, "enabled", (object) true);

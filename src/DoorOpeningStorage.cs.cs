@@ -25,9 +25,8 @@ public class DoorOpeningStorage : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        bool flag = true;
         // All four conditions must hold on the same entry; otherwise a later entry can retry.
-        if (((Component) hit).gameObject.tag != "Trigger" || DoorIsOpened || FuseActive.DoorUnlocked != flag || FlashProp.active)
+        if (((Component) hit).gameObject.tag != "Trigger" || DoorIsOpened || !FuseActive.DoorUnlocked || FlashProp.active)
             return;
         RuntimeServices.SetProperty(this.DoorOpening, "enabled", (object) true);
         ((Component) this).audio.PlayOneShot(DoorOpen);

@@ -41,12 +41,11 @@ public class FuseActive : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        bool flag = true;
         // Runs when the fuse object is inactive (taken). DoorUnlocked makes this happen only once.
         if (((Component) hit).gameObject.tag == "Trigger" && !fuse.activeInHierarchy && !DoorUnlocked)
             StartCoroutine_Auto(HavingFuse());
         // This needs the fuse still active, so it never runs in the same call as the branch above.
-        if (!(((Component) hit).gameObject.tag == "Trigger") || !fuse.activeInHierarchy || DoorLocked != flag)
+        if (!(((Component) hit).gameObject.tag == "Trigger") || !fuse.activeInHierarchy || !DoorLocked)
             return;
         StartCoroutine_Auto(GettingFuse());
     }

@@ -48,13 +48,12 @@ public class FuseActiveMain : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        bool flag = true;
         // Unlocks only when both fuses are inactive.
         if (((Component) hit).gameObject.tag == "Trigger" && !fuseM1.activeInHierarchy && !fuseM2.activeInHierarchy && !DoorUnlocked)
             StartCoroutine_Auto(HavingFuse());
         // Hints only when both fuses are still active. With exactly one taken, neither branch
         // runs.
-        if (!(((Component) hit).gameObject.tag == "Trigger") || !fuseM1.activeInHierarchy || !fuseM2.activeInHierarchy || DoorLocked != flag)
+        if (!(((Component) hit).gameObject.tag == "Trigger") || !fuseM1.activeInHierarchy || !fuseM2.activeInHierarchy || !DoorLocked)
             return;
         StartCoroutine_Auto(GettingFuse());
     }

@@ -44,9 +44,8 @@ public class IntroScript : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Intro is cleared inside PlayIntro before its first yield, so only one coroutine starts.
-        if (this.Intro != flag)
+        if (!this.Intro)
             return;
         StartCoroutine_Auto(PlayIntro());
     }

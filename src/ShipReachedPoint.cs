@@ -37,7 +37,6 @@ public class ShipReachedPoint : MonoBehaviour
 	
 	void Update () 
 	{
-		bool destroywaypoint = true;
 		// Engine effects follow the movement state: shown while moving, hidden while WaypointCS is
 		// active.
 		if(!WaypointCS.active)
@@ -49,7 +48,7 @@ public class ShipReachedPoint : MonoBehaviour
 			RightTopEngine.active = true;
 		}
 		
-		else if(WaypointCS.active == destroywaypoint)
+		else if(WaypointCS.active == true)
 		{
 			LeftBottomEngine.active = false;
 			LeftTopEngine.active = false;

@@ -40,7 +40,6 @@ public class SlendermanTrigger : MonoBehaviour
 	}
 	IEnumerator SlendermanIsHere()
 	{
-		bool Beta = true;
 		// Both guards are set before the first yield, so re-entering the zone during the sequence
 		// cannot start a second coroutine.
 		IsSlenderThere = true;
@@ -85,7 +84,7 @@ public class SlendermanTrigger : MonoBehaviour
 		BlackScreen.SetActive (true);
 		// The torch is checked only after the flicker, so switching it off during those 1.5 s
 		// avoids capture.
-		if (Torch.active == Beta && !GameOver)
+		if (Torch.active == true && !GameOver)
 			StartCoroutine (EndGame ());
 		else if (!Torch.active)
 			StartCoroutine(AnotherChance());

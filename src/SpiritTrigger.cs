@@ -38,7 +38,6 @@ public class SpiritTrigger : MonoBehaviour
 	}
 	IEnumerator SpiritIsHere()
 	{
-		bool Beta = true;
 		// Both guards are set before the first yield, so re-entry during the 1.5 s appearance
 		// cannot start another sequence.
 		IsSpiritThere = true;
@@ -51,7 +50,7 @@ public class SpiritTrigger : MonoBehaviour
 		Spirit.SetActive (false);
 		BlackScreen.SetActive (true);
 		// Turning the torch off during the 1.5 s appearance avoids capture.
-		if (Torch.active == Beta && !GameOver)
+		if (Torch.active == true && !GameOver)
 			StartCoroutine (EndGame ());
 		else if (!Torch.active)
 			StartCoroutine(AnotherChance());

@@ -77,8 +77,7 @@ public class TopWeaponPort : MonoBehaviour
     /// </summary>
     public virtual IEnumerator FireWeapons()
     {
-        bool flag = true;
-        if (MoveAround.CanFire != flag || MoveAround.WeaponEnergy <= 9)
+        if (!MoveAround.CanFire || MoveAround.WeaponEnergy <= 9)
             yield break;
         MoveAround.CanFire = false;
         // The spawn point is looked up by name on every shot. The force follows this turret's
@@ -87,7 +86,7 @@ public class TopWeaponPort : MonoBehaviour
         ((Component) firedleft).rigidbody.AddForce(((Component) this).transform.forward * 1000);
         MoveAround.WeaponEnergy -= 2;
         yield return new WaitForSeconds(0.22f);
-        MoveAround.CanFire = flag;
+        MoveAround.CanFire = true;
     }
 
     public virtual void Main()

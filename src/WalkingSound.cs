@@ -36,14 +36,12 @@ public class WalkingSound : MonoBehaviour {
     }
 	void Update () 
 	{
-        bool Beta = true;
-
         // GetButton is true on every frame Jump is held; inTheAir lets only one JumpSound run at a
         // time.
         if (Input.GetButton("Jump") && !inTheAir)
         {
             inTheAir = true;
-            if (inTheAir == Beta)
+            if (inTheAir == true)
                 StartCoroutine(JumpSound());
         }
         if (Input.GetKeyDown("up"))

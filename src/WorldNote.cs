@@ -26,15 +26,14 @@ public class WorldNote : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
     {
-        bool Beta = true;
         // Return or E closes the note and gives movement back, which was disabled while reading.
-        if (GUINote.enabled == Beta && Input.GetKeyDown("return"))
+        if (GUINote.enabled == true && Input.GetKeyDown("return"))
         {
             script.enabled = true;
             GUINote.enabled = false;
             audio.PlayOneShot(NoteDrop);
         }
-        if (GUINote.enabled == Beta && Input.GetKeyDown("e"))
+        if (GUINote.enabled == true && Input.GetKeyDown("e"))
         {
             script.enabled = true;
             GUINote.enabled = false;
