@@ -21,7 +21,7 @@ public class AutoTextureMove : MonoBehaviour
     {
         float num1 = Time.time * scrollSpeed;
         float num2 = Time.time * otherSpeed;
-        ((Component) this).renderer.material.mainTextureOffset = new Vector2(num1, num2);
+        renderer.material.mainTextureOffset = new Vector2(num1, num2);
     }
 
     public virtual void Main()

@@ -37,22 +37,22 @@ public class BlackScreenFaderRepeat : MonoBehaviour
     /// </summary>
     public virtual void FadeToClear()
     {
-        ((Component) this).guiTexture.color = Color.Lerp(((Component) this).guiTexture.color, Color.clear, fadeSpeed * Time.deltaTime);
+        guiTexture.color = Color.Lerp(guiTexture.color, Color.clear, fadeSpeed * Time.deltaTime);
     }
 
     public virtual void StartScene()
     {
         FadeToClear();
-        if (!(((Component) this).guiTexture.color.a > 0.0500000007450581f))
+        if (!(guiTexture.color.a > 0.0500000007450581f))
         {
-            ((Component) this).guiTexture.color = Color.clear;
+            guiTexture.color = Color.clear;
             // Alpha is set back to 0.95 before deactivating, so reactivating the object fades
             // again from near black.
             float num1 = 0.95f;
-            Color color = ((Component) this).guiTexture.color;
+            Color color = guiTexture.color;
             color.a = num1;
-            ((Component) this).guiTexture.color = color;
-            ((Component) this).gameObject.SetActive(false);
+            guiTexture.color = color;
+            gameObject.SetActive(false);
         }
     }
 

@@ -19,7 +19,7 @@ public class CameraShaking : MonoBehaviour
         float num1 = UnityEngine.Random.Range(0.02f, -0.02f);
         float num2 = UnityEngine.Random.Range(0.02f, -0.02f);
         float num3 = UnityEngine.Random.Range(0.02f, -0.02f);
-        ((Component) ChosenCamera).transform.position = ((Component) ChosenCamera).transform.position + new Vector3(num1, num2, num3);
+        ChosenCamera.transform.position = ChosenCamera.transform.position + new Vector3(num1, num2, num3);
     }
 
     public virtual void Main()

@@ -37,7 +37,7 @@ public class CameraTargeting : MonoBehaviour
         float a = 1f / 0f;
         GameObject[] objArray = targetList;
         int index = 0;
-        int length = ((Array) objArray).Length;
+        int length = objArray.Length;
         Transform bestTarget = null;
         for (; index < length; ++index)
         {
@@ -45,7 +45,7 @@ public class CameraTargeting : MonoBehaviour
             Vector3 position = obj1.transform.position;
             // Squared distance is enough to compare which is nearest without a square root.
             float num = (position - transform.position).sqrMagnitude;
-            if (!(num >= (double) a))
+            if (!(num >= a))
             {
                 bestTarget = obj1.transform;
                 a = num;
@@ -59,7 +59,7 @@ public class CameraTargeting : MonoBehaviour
         // search goes on from that enemy's distance, so an asteroid wins only if nearer.
         GameObject[] objArray2 = GameObject.FindGameObjectsWithTag("Asteroid");
         int index2 = 0;
-        int length2 = ((Array) objArray2).Length;
+        int length2 = objArray2.Length;
         for (float num1 = a; index2 < length2; ++index2)
         {
             GameObject obj2 = objArray2[index2];
@@ -79,7 +79,7 @@ public class CameraTargeting : MonoBehaviour
         // player.
         if (RuntimeServices.EqualityOperator(currentTarget, null))
         {
-            currentTarget = (object) Player;
+            currentTarget = Player;
         }
         if (ThirdCamera.active)
         {

@@ -16,18 +16,18 @@ public class ClickChoice : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        ((Behaviour) ButtonChoice).enabled = true;
+        ButtonChoice.enabled = true;
         Screen.showCursor = true;
     }
 
     public virtual void OnMouseEnter()
     {
-        ((Component) this).guiText.material.color = Color.red;
+        guiText.material.color = Color.red;
     }
 
     public virtual void OnMouseExit()
     {
-        ((Component) this).guiText.material.color = Color.white;
+        guiText.material.color = Color.white;
     }
 
     /// <summary>
@@ -36,7 +36,7 @@ public class ClickChoice : MonoBehaviour
     /// </summary>
     public virtual void OnMouseUp()
     {
-        ((Behaviour) ButtonChoice).enabled = false;
+        ButtonChoice.enabled = false;
         Screen.showCursor = false;
         if (!isQuitButton)
             return;

@@ -38,7 +38,7 @@ public class DamageCounterFrontHULL : MonoBehaviour
         WeaponsOffline.active = true;
         audio.PlayOneShot(WeapOff);
         WeapOnline = false;
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         WeaponsOffline.active = false;
     }
 
@@ -47,7 +47,7 @@ public class DamageCounterFrontHULL : MonoBehaviour
         WeaponsOnline.active = true;
         audio.PlayOneShot(WeapOn);
         WeapOnline = true;
-        yield return new WaitForSeconds((float)2);
+        yield return new WaitForSeconds(2);
         WeaponsOnline.active = false;
 
     }

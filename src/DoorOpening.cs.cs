@@ -22,7 +22,7 @@ public class DoorOpening : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        ka = ((Component) this).GetComponent("Animator");
+        ka = GetComponent("Animator");
         DoorIsOpened = false;
     }
 
@@ -31,30 +31,30 @@ public class DoorOpening : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider hit)
     {
-        if (((Component) hit).gameObject.tag == "Trigger" && !DoorIsOpened)
+        if (hit.gameObject.tag == "Trigger" && !DoorIsOpened)
         {
-            ((Component) this).collider.enabled = false;
-            RuntimeServices.SetProperty(ka, "enabled", (object) true);
+            collider.enabled = false;
+            RuntimeServices.SetProperty(ka, "enabled", true);
             // Speed 1 plays the clip forward to open; the other branch uses -1 to play it back and
             // close.
-            RuntimeServices.SetProperty(ka, "speed", (object) 1f);
-            ((Component) this).audio.PlayOneShot(DoorOpen);
+            RuntimeServices.SetProperty(ka, "speed", 1f);
+            audio.PlayOneShot(DoorOpen);
             DoorIsOpened = true;
             yield return new WaitForSeconds(1f);
             // Disabling the Animator freezes the door at its end pose.
-            RuntimeServices.SetProperty(ka, "enabled", (object) false);
-            ((Component) this).collider.enabled = true;
+            RuntimeServices.SetProperty(ka, "enabled", false);
+            collider.enabled = true;
         }
-        else if (((Component) hit).gameObject.tag == "Trigger" && DoorIsOpened)
+        else if (hit.gameObject.tag == "Trigger" && DoorIsOpened)
         {
-            ((Component) this).collider.enabled = false;
-            RuntimeServices.SetProperty(ka, "enabled", (object) true);
-            RuntimeServices.SetProperty(ka, "speed", (object) -1f);
-            ((Component) this).audio.PlayOneShot(DoorOpen);
+            collider.enabled = false;
+            RuntimeServices.SetProperty(ka, "enabled", true);
+            RuntimeServices.SetProperty(ka, "speed", -1f);
+            audio.PlayOneShot(DoorOpen);
             DoorIsOpened = false;
             yield return new WaitForSeconds(1f);
-            RuntimeServices.SetProperty(ka, "enabled", (object) false);
-            ((Component) this).collider.enabled = true;
+            RuntimeServices.SetProperty(ka, "enabled", false);
+            collider.enabled = true;
         }
     }
 

@@ -19,17 +19,17 @@ public class DoorOpeningMain : MonoBehaviour
 
     public virtual void Start()
     {
-        this.DoorOpening = ((Component) this).GetComponent("Animator");
+        this.DoorOpening = GetComponent("Animator");
         DoorIsOpened = false;
     }
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        if (((Component) hit).gameObject.tag != "Trigger" || DoorIsOpened || !FuseActiveMain.DoorUnlocked)
+        if (hit.gameObject.tag != "Trigger" || DoorIsOpened || !FuseActiveMain.DoorUnlocked)
             return;
         // Enabling the Animator starts the open clip; it is never disabled afterwards.
-        RuntimeServices.SetProperty(this.DoorOpening, "enabled", (object) true);
-        ((Component) this).audio.PlayOneShot(DoorOpen);
+        RuntimeServices.SetProperty(this.DoorOpening, "enabled", true);
+        audio.PlayOneShot(DoorOpen);
         DoorIsOpened = true;
     }
 

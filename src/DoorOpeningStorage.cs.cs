@@ -19,17 +19,17 @@ public class DoorOpeningStorage : MonoBehaviour
 
     public virtual void Start()
     {
-        this.DoorOpening = ((Component) this).GetComponent("Animator");
+        this.DoorOpening = GetComponent("Animator");
         DoorIsOpened = false;
     }
 
     public virtual void OnTriggerEnter(Collider hit)
     {
         // All four conditions must hold on the same entry; otherwise a later entry can retry.
-        if (((Component) hit).gameObject.tag != "Trigger" || DoorIsOpened || !FuseActive.DoorUnlocked || FlashProp.active)
+        if (hit.gameObject.tag != "Trigger" || DoorIsOpened || !FuseActive.DoorUnlocked || FlashProp.active)
             return;
-        RuntimeServices.SetProperty(this.DoorOpening, "enabled", (object) true);
-        ((Component) this).audio.PlayOneShot(DoorOpen);
+        RuntimeServices.SetProperty(this.DoorOpening, "enabled", true);
+        audio.PlayOneShot(DoorOpen);
         DoorIsOpened = true;
     }
 

@@ -50,8 +50,8 @@ public class ElevatorTriggerEnd : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        ((Behaviour) script).enabled = false;
-        ((Behaviour) script4).enabled = true;
+        script.enabled = false;
+        script4.enabled = true;
         BrightWall.SetActive(false);
         ClosingDoors.SetActive(false);
         ElevatorCamera.SetActive(false);
@@ -65,18 +65,18 @@ public class ElevatorTriggerEnd : MonoBehaviour
         Spirit.SetActive(false);
         ElevatorDoorClosing.SetActive(false);
         End = false;
-        ((Behaviour) YouDont).enabled = false;
-        ((Behaviour) AndForThat).enabled = false;
-        ((Behaviour) ThankYou).enabled = false;
-        ((Behaviour) Name).enabled = false;
-        ((Behaviour) Youtube).enabled = false;
-        ((Component) this).collider.enabled = true;
+        YouDont.enabled = false;
+        AndForThat.enabled = false;
+        ThankYou.enabled = false;
+        Name.enabled = false;
+        Youtube.enabled = false;
+        collider.enabled = true;
     }
 
     public virtual void OnTriggerEnter(Collider hit)
     {
         // End and the disabled collider each stop a second entry from starting the sequence twice.
-        if (!(((Component) hit).gameObject.tag == "Player") || End)
+        if (!(hit.gameObject.tag == "Player") || End)
             return;
         StartCoroutine_Auto(Ending());
     }
@@ -87,74 +87,74 @@ public class ElevatorTriggerEnd : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator Ending()
     {
-        ((Behaviour) script2).enabled = false;
-        ((Behaviour) script3).enabled = false;
+        script2.enabled = false;
+        script3.enabled = false;
         End = true;
         Doors1.SetActive(false);
-        ((Component) this).collider.enabled = false;
+        collider.enabled = false;
         // Cameras are swapped here and swapped back near the end, so only one is active at a time.
         MainCamera.SetActive(false);
         ElevatorCamera.SetActive(true);
         yield return new WaitForSeconds(2f);
-        ((Component) this).audio.PlayOneShot(FinalMusic2);
+        audio.PlayOneShot(FinalMusic2);
         Spirit.SetActive(true);
         yield return new WaitForSeconds(1f);
-        ((Component) this).audio.PlayOneShot(Clicking);
+        audio.PlayOneShot(Clicking);
         yield return new WaitForSeconds(2.5f);
         // The wall lights go out in order 0 to 5, each with LightOff, and Clicking plays in
         // between.
         WallLight0.SetActive(false);
-        ((Component) this).audio.PlayOneShot(LightOff);
+        audio.PlayOneShot(LightOff);
         yield return new WaitForSeconds(0.3f);
-        ((Component) this).audio.PlayOneShot(Clicking);
+        audio.PlayOneShot(Clicking);
         yield return new WaitForSeconds(1f);
         WallLight1.SetActive(false);
-        ((Component) this).audio.PlayOneShot(LightOff);
+        audio.PlayOneShot(LightOff);
         yield return new WaitForSeconds(0.8f);
         WallLight2.SetActive(false);
-        ((Component) this).audio.PlayOneShot(LightOff);
+        audio.PlayOneShot(LightOff);
         yield return new WaitForSeconds(1.3f);
-        ((Component) this).audio.PlayOneShot(Clicking);
+        audio.PlayOneShot(Clicking);
         yield return new WaitForSeconds(0.5f);
         WallLight3.SetActive(false);
-        ((Component) this).audio.PlayOneShot(LightOff);
+        audio.PlayOneShot(LightOff);
         yield return new WaitForSeconds(0.6f);
-        ((Component) this).audio.PlayOneShot(Clicking);
+        audio.PlayOneShot(Clicking);
         yield return new WaitForSeconds(1.5f);
         WallLight4.SetActive(false);
-        ((Component) this).audio.PlayOneShot(LightOff);
+        audio.PlayOneShot(LightOff);
         yield return new WaitForSeconds(0.8f);
         WallLight5.SetActive(false);
-        ((Component) this).audio.PlayOneShot(LightOff);
-        ((Component) this).audio.PlayOneShot(Clicking);
+        audio.PlayOneShot(LightOff);
+        audio.PlayOneShot(Clicking);
         yield return new WaitForSeconds(0.5f);
         ElevatorDoorClosing.SetActive(true);
-        ((Component) this).audio.PlayOneShot(ElevatorDing);
+        audio.PlayOneShot(ElevatorDing);
         yield return new WaitForSeconds(0.2f);
-        ((Behaviour) script).enabled = true;
+        script.enabled = true;
         yield return new WaitForSeconds(0.3f);
-        ((Behaviour) script).enabled = false;
+        script.enabled = false;
         yield return new WaitForSeconds(3f);
-        ((Behaviour) script).enabled = true;
-        ((Component) this).audio.PlayOneShot(GoingUp);
+        script.enabled = true;
+        audio.PlayOneShot(GoingUp);
         yield return new WaitForSeconds(5f);
-        ((Behaviour) script).enabled = false;
+        script.enabled = false;
         yield return new WaitForSeconds(3f);
         BrightWall.SetActive(true);
         ElevatorDoorClosing.SetActive(false);
-        ((Component) this).audio.PlayOneShot(ElevatorDing);
+        audio.PlayOneShot(ElevatorDing);
         ClosingDoors.SetActive(true);
         yield return new WaitForSeconds(1f);
         // The player is turned and moved in the same frame the main camera returns, so the first
         // rendered frame already shows the new position.
         MainCamera.SetActive(true);
-        ((Component) Player).transform.Rotate(0, 180, 0);
-        ((Component) Player).transform.position = new Vector3(147, -5.6f, 8);
+        Player.transform.Rotate(0, 180, 0);
+        Player.transform.position = new Vector3(147, -5.6f, 8);
         SlenderGUIs.SetActive(false);
         ElevatorCamera.SetActive(false);
-        ((Behaviour) script2).enabled = true;
-        ((Behaviour) script3).enabled = true;
-        ((Behaviour) script4).enabled = false;
+        script2.enabled = true;
+        script3.enabled = true;
+        script4.enabled = false;
         SlendermanGood.SetActive(false);
     }
 

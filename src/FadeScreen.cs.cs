@@ -22,7 +22,7 @@ public class FadeScreen : MonoBehaviour
     /// </summary>
     public virtual void Awake()
     {
-        ((Component) this).guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+        guiTexture.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
     }
 
     public virtual void Update()
@@ -39,12 +39,12 @@ public class FadeScreen : MonoBehaviour
     public virtual System.Collections.IEnumerator FadeToClear()
     {
         yield return new WaitForSeconds(1f);
-        ((Component) this).guiTexture.color = Color.Lerp(((Component) this).guiTexture.color, Color.clear, fadeSpeed * Time.deltaTime);
+        guiTexture.color = Color.Lerp(guiTexture.color, Color.clear, fadeSpeed * Time.deltaTime);
     }
 
     public virtual void FadeToBlack()
     {
-        ((Component) this).guiTexture.color = Color.Lerp(((Component) this).guiTexture.color, Color.black, fadeSpeed * Time.deltaTime);
+        guiTexture.color = Color.Lerp(guiTexture.color, Color.black, fadeSpeed * Time.deltaTime);
     }
 
     public virtual void StartScene()
@@ -52,10 +52,10 @@ public class FadeScreen : MonoBehaviour
         StartCoroutine_Auto(FadeToClear());
         // Below 0.05 alpha the overlay is cleared and disabled, and Update stops starting new
         // fades.
-        if (!(((Component) this).guiTexture.color.a > 0.0500000007450581f))
+        if (!(guiTexture.color.a > 0.0500000007450581f))
         {
-            ((Component) this).guiTexture.color = Color.clear;
-            ((Behaviour) ((Component) this).guiTexture).enabled = false;
+            guiTexture.color = Color.clear;
+            guiTexture.enabled = false;
             sceneStarting = false;
         }
     }
@@ -66,9 +66,9 @@ public class FadeScreen : MonoBehaviour
     /// </summary>
     public virtual void EndScene()
     {
-        ((Behaviour) ((Component) this).guiTexture).enabled = true;
+        guiTexture.enabled = true;
         FadeToBlack();
-        if (!(((Component) this).guiTexture.color.a < 0.949999988079071f))
+        if (!(guiTexture.color.a < 0.949999988079071f))
             Application.LoadLevel(0);
     }
 

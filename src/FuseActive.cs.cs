@@ -33,8 +33,8 @@ public class FuseActive : MonoBehaviour
     {
         fuse.SetActive(true);
         fuseIn.SetActive(false);
-        ((Behaviour) GUIGetFuse).enabled = false;
-        ((Behaviour) GUIHaveFuse).enabled = false;
+        GUIGetFuse.enabled = false;
+        GUIHaveFuse.enabled = false;
         DoorUnlocked = false;
         DoorLocked = true;
     }
@@ -42,10 +42,10 @@ public class FuseActive : MonoBehaviour
     public virtual void OnTriggerEnter(Collider hit)
     {
         // Runs when the fuse object is inactive (taken). DoorUnlocked makes this happen only once.
-        if (((Component) hit).gameObject.tag == "Trigger" && !fuse.activeInHierarchy && !DoorUnlocked)
+        if (hit.gameObject.tag == "Trigger" && !fuse.activeInHierarchy && !DoorUnlocked)
             StartCoroutine_Auto(HavingFuse());
         // This needs the fuse still active, so it never runs in the same call as the branch above.
-        if (!(((Component) hit).gameObject.tag == "Trigger") || !fuse.activeInHierarchy || !DoorLocked)
+        if (!(hit.gameObject.tag == "Trigger") || !fuse.activeInHierarchy || !DoorLocked)
             return;
         StartCoroutine_Auto(GettingFuse());
     }
@@ -54,9 +54,9 @@ public class FuseActive : MonoBehaviour
     {
         // DoorLocked doubles as a 3 s cooldown, so repeated entries do not stack hints.
         DoorLocked = false;
-        ((Behaviour) GUIGetFuse).enabled = true;
+        GUIGetFuse.enabled = true;
         yield return new WaitForSeconds(3f);
-        ((Behaviour) GUIGetFuse).enabled = false;
+        GUIGetFuse.enabled = false;
         DoorLocked = true;
     }
 
@@ -66,11 +66,11 @@ public class FuseActive : MonoBehaviour
         // HavingFuse.
         DoorUnlocked = true;
         fuseIn.SetActive(true);
-        ((Component) this).audio.PlayOneShot(PickupSound);
+        audio.PlayOneShot(PickupSound);
         yield return new WaitForSeconds(0.15f);
-        ((Behaviour) GUIHaveFuse).enabled = true;
+        GUIHaveFuse.enabled = true;
         yield return new WaitForSeconds(3f);
-        ((Behaviour) GUIHaveFuse).enabled = false;
+        GUIHaveFuse.enabled = false;
     }
 
     public virtual void Main()

@@ -40,8 +40,8 @@ public class FuseActiveMain : MonoBehaviour
         fuseM2.renderer.enabled = false;
         fuseInM1.SetActive(false);
         fuseInM2.SetActive(false);
-        ((Behaviour) GUIGetFuse).enabled = false;
-        ((Behaviour) GUIHaveFuse).enabled = false;
+        GUIGetFuse.enabled = false;
+        GUIHaveFuse.enabled = false;
         DoorUnlocked = false;
         DoorLocked = true;
     }
@@ -49,11 +49,11 @@ public class FuseActiveMain : MonoBehaviour
     public virtual void OnTriggerEnter(Collider hit)
     {
         // Unlocks only when both fuses are inactive.
-        if (((Component) hit).gameObject.tag == "Trigger" && !fuseM1.activeInHierarchy && !fuseM2.activeInHierarchy && !DoorUnlocked)
+        if (hit.gameObject.tag == "Trigger" && !fuseM1.activeInHierarchy && !fuseM2.activeInHierarchy && !DoorUnlocked)
             StartCoroutine_Auto(HavingFuse());
         // Hints only when both fuses are still active. With exactly one taken, neither branch
         // runs.
-        if (!(((Component) hit).gameObject.tag == "Trigger") || !fuseM1.activeInHierarchy || !fuseM2.activeInHierarchy || !DoorLocked)
+        if (!(hit.gameObject.tag == "Trigger") || !fuseM1.activeInHierarchy || !fuseM2.activeInHierarchy || !DoorLocked)
             return;
         StartCoroutine_Auto(GettingFuse());
     }
@@ -61,12 +61,12 @@ public class FuseActiveMain : MonoBehaviour
     public virtual System.Collections.IEnumerator GettingFuse()
     {
         DoorLocked = false;
-        ((Behaviour) GUIGetFuse).enabled = true;
+        GUIGetFuse.enabled = true;
         // The renderers stay on after the hint, so the fuses remain visible from then on.
         fuseM1.renderer.enabled = true;
         fuseM2.renderer.enabled = true;
         yield return new WaitForSeconds(3f);
-        ((Behaviour) GUIGetFuse).enabled = false;
+        GUIGetFuse.enabled = false;
         DoorLocked = true;
     }
 
@@ -76,11 +76,11 @@ public class FuseActiveMain : MonoBehaviour
         DoorUnlocked = true;
         fuseInM1.SetActive(true);
         fuseInM2.SetActive(true);
-        ((Component) this).audio.PlayOneShot(PickupSound);
+        audio.PlayOneShot(PickupSound);
         yield return new WaitForSeconds(0.15f);
-        ((Behaviour) GUIHaveFuse).enabled = true;
+        GUIHaveFuse.enabled = true;
         yield return new WaitForSeconds(3f);
-        ((Behaviour) GUIHaveFuse).enabled = false;
+        GUIHaveFuse.enabled = false;
     }
 
     public virtual void Main()

@@ -35,11 +35,11 @@ public class IntroScript : MonoBehaviour
         this.FadeScreen.SetActive(true);
         this.Intro = true;
         NoteSlenderWarning.SetActive(false);
-        ((Behaviour) script1).enabled = false;
-        ((Behaviour) script2).enabled = false;
-        ((Behaviour) script3).enabled = false;
-        ((Behaviour) script4).enabled = false;
-        ((Behaviour) script5).enabled = false;
+        script1.enabled = false;
+        script2.enabled = false;
+        script3.enabled = false;
+        script4.enabled = false;
+        script5.enabled = false;
     }
 
     public virtual void Update()
@@ -59,15 +59,15 @@ public class IntroScript : MonoBehaviour
         this.Intro = false;
         yield return new WaitForSeconds(4f);
         this.FadeScreen.SetActive(false);
-        ((Component) this).audio.PlayOneShot(IntroSound);
+        audio.PlayOneShot(IntroSound);
         yield return new WaitForSeconds(4.8f);
         NoteSlenderWarning.SetActive(true);
         yield return new WaitForSeconds(3f);
-        ((Behaviour) script1).enabled = true;
-        ((Behaviour) script2).enabled = true;
-        ((Behaviour) script3).enabled = true;
-        ((Behaviour) script4).enabled = true;
-        ((Behaviour) script5).enabled = true;
+        script1.enabled = true;
+        script2.enabled = true;
+        script3.enabled = true;
+        script4.enabled = true;
+        script5.enabled = true;
     }
 
     public virtual void Main()

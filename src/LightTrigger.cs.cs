@@ -24,19 +24,19 @@ public class LightTrigger : MonoBehaviour
         CelingLight2On.SetActive(false);
         CelingLight1Off.SetActive(true);
         CelingLight2Off.SetActive(true);
-        ((Component) this).collider.enabled = true;
+        collider.enabled = true;
     }
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        if (!(((Component) hit).gameObject.tag == "Player"))
+        if (!(hit.gameObject.tag == "Player"))
             return;
-        ((Component) this).audio.PlayOneShot(LightSound);
+        audio.PlayOneShot(LightSound);
         CelingLight1On.SetActive(true);
         CelingLight2On.SetActive(true);
         CelingLight1Off.SetActive(false);
         CelingLight2Off.SetActive(false);
-        ((Component) this).collider.enabled = false;
+        collider.enabled = false;
     }
 
     public virtual void Main()

@@ -24,12 +24,12 @@ public class MenuButtons : MonoBehaviour
 
     public virtual void OnMouseEnter()
     {
-        ((Component) this).guiText.material.color = Color.red;
+        guiText.material.color = Color.red;
     }
 
     public virtual void OnMouseExit()
     {
-        ((Component) this).guiText.material.color = Color.white;
+        guiText.material.color = Color.white;
     }
 
     /// <summary>

@@ -17,7 +17,7 @@ public class NotActiveOnPickup : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider hit)
     {
-        if (!(((Component) hit).gameObject.tag == "Trigger"))
+        if (!(hit.gameObject.tag == "Trigger"))
             return;
         StartCoroutine_Auto(Action());
     }
@@ -27,7 +27,7 @@ public class NotActiveOnPickup : MonoBehaviour
         // The renderer goes off at once, and the object is deactivated 0.15 s later. Entries in
         // between start the routine again.
         Item.renderer.enabled = false;
-        ((Component) this).audio.PlayOneShot(PickupSound);
+        audio.PlayOneShot(PickupSound);
         yield return new WaitForSeconds(0.15f);
         Item.SetActive(false);
     }

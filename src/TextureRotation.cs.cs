@@ -26,7 +26,7 @@ public class TextureRotation : MonoBehaviour
     {
         float num1 = Time.time * scrollSpeed;
         float num2 = Time.time * otherSpeed;
-        ((Component) this).renderer.material.mainTextureOffset = new Vector2(num1, num2);
+        renderer.material.mainTextureOffset = new Vector2(num1, num2);
     }
 
     public virtual void Main()

@@ -28,7 +28,7 @@ public class TopWeaponPort : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider hit)
     {
-        if (((Component) hit).gameObject.tag == "Enemy")
+        if (hit.gameObject.tag == "Enemy")
         {
             if (Input.GetButton("Jump"))
                 StartCoroutine_Auto(FireWeapons());
@@ -40,13 +40,13 @@ public class TopWeaponPort : MonoBehaviour
                 // One Slerp step covers Time.deltaTime * damp of the angle. At 60 fps with damp 6
                 // that is about a tenth of the way.
                 Quaternion quaternion = Quaternion.LookRotation((Vector3) RuntimeServices.InvokeBinaryOperator("op_Subtraction",
-                    (object) UnityRuntimeServices.GetProperty(EnemyTarget, "position"),
-                    (object) ((Component) this).transform.position));
-                ((Component) this).transform.rotation = Quaternion.Slerp(((Component) this).transform.rotation, quaternion, Time.deltaTime * damp);
+                    UnityRuntimeServices.GetProperty(EnemyTarget, "position"),
+                    transform.position));
+                transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, Time.deltaTime * damp);
             }
         }
         // Same handling as the "Enemy" branch above.
-        if (((Component) hit).gameObject.tag == "Asteroid")
+        if (hit.gameObject.tag == "Asteroid")
         {
             if (Input.GetButton("Jump"))
                 StartCoroutine_Auto(FireWeapons());
@@ -54,9 +54,9 @@ public class TopWeaponPort : MonoBehaviour
             if (RuntimeServices.ToBool(EnemyTarget))
             {
                 Quaternion quaternion = Quaternion.LookRotation((Vector3) RuntimeServices.InvokeBinaryOperator("op_Subtraction",
-                    (object) UnityRuntimeServices.GetProperty(EnemyTarget, "position"),
-                    (object) ((Component) this).transform.position));
-                ((Component) this).transform.rotation = Quaternion.Slerp(((Component) this).transform.rotation, quaternion, Time.deltaTime * damp);
+                    UnityRuntimeServices.GetProperty(EnemyTarget, "position"),
+                    transform.position));
+                transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, Time.deltaTime * damp);
             }
         }
     }
@@ -82,8 +82,8 @@ public class TopWeaponPort : MonoBehaviour
         MoveAround.CanFire = false;
         // The spawn point is looked up by name on every shot. The force follows this turret's
         // forward axis, not the target direction.
-        Transform firedleft = (Transform) UnityEngine.Object.Instantiate((UnityEngine.Object) Projectile, GameObject.Find("Topspawnpoint").transform.position, Quaternion.identity);
-        ((Component) firedleft).rigidbody.AddForce(((Component) this).transform.forward * 1000);
+        Transform firedleft = (Transform) UnityEngine.Object.Instantiate(Projectile, GameObject.Find("Topspawnpoint").transform.position, Quaternion.identity);
+        firedleft.rigidbody.AddForce(transform.forward * 1000);
         MoveAround.WeaponEnergy -= 2;
         yield return new WaitForSeconds(0.22f);
         MoveAround.CanFire = true;
