@@ -43,7 +43,7 @@ public class BlackScreenFaderRepeat : MonoBehaviour
     public virtual void StartScene()
     {
         FadeToClear();
-        if (!(guiTexture.color.a > 0.0500000007450581f))
+        if (!(guiTexture.color.a > 0.05f))
         {
             guiTexture.color = Color.clear;
             // Alpha is set back to 0.95 before deactivating, so reactivating the object fades

@@ -34,7 +34,7 @@ public class CameraTargeting : MonoBehaviour
         }
         targetList = GameObject.FindGameObjectsWithTag("Enemy");
         // Starts at infinity so the first object found always becomes the best so far.
-        float a = 1f / 0f;
+        float a = Mathf.Infinity;
         GameObject[] objArray = targetList;
         int index = 0;
         int length = objArray.Length;

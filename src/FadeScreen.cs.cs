@@ -52,7 +52,7 @@ public class FadeScreen : MonoBehaviour
         StartCoroutine_Auto(FadeToClear());
         // Below 0.05 alpha the overlay is cleared and disabled, and Update stops starting new
         // fades.
-        if (!(guiTexture.color.a > 0.0500000007450581f))
+        if (!(guiTexture.color.a > 0.05f))
         {
             guiTexture.color = Color.clear;
             guiTexture.enabled = false;
@@ -68,7 +68,7 @@ public class FadeScreen : MonoBehaviour
     {
         guiTexture.enabled = true;
         FadeToBlack();
-        if (!(guiTexture.color.a < 0.949999988079071f))
+        if (!(guiTexture.color.a < 0.95f))
             Application.LoadLevel(0);
     }
 
