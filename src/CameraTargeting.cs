@@ -34,21 +34,20 @@ public class CameraTargeting : MonoBehaviour
         }
         targetList = GameObject.FindGameObjectsWithTag("Enemy");
         // Starts at infinity so the first object found always becomes the best so far.
-        float a = Mathf.Infinity;
-        GameObject[] objArray = targetList;
+        float bestSqrDistance = Mathf.Infinity;
         int index = 0;
-        int length = objArray.Length;
+        int length = targetList.Length;
         Transform bestTarget = null;
         for (; index < length; ++index)
         {
-            GameObject obj1 = objArray[index];
-            Vector3 position = obj1.transform.position;
+            GameObject enemy = targetList[index];
+            Vector3 position = enemy.transform.position;
             // Squared distance is enough to compare which is nearest without a square root.
-            float num = (position - transform.position).sqrMagnitude;
-            if (!(num >= a))
+            float sqrDistance = (position - transform.position).sqrMagnitude;
+            if (!(sqrDistance >= bestSqrDistance))
             {
-                bestTarget = obj1.transform;
-                a = num;
+                bestTarget = enemy.transform;
+                bestSqrDistance = sqrDistance;
             }
             if (Input.GetKeyDown("t"))
             {
@@ -57,18 +56,18 @@ public class CameraTargeting : MonoBehaviour
         }
         // bestTarget is not reset here, so with no asteroids the nearest enemy stays chosen; the
         // search goes on from that enemy's distance, so an asteroid wins only if nearer.
-        GameObject[] objArray2 = GameObject.FindGameObjectsWithTag("Asteroid");
+        GameObject[] asteroidList = GameObject.FindGameObjectsWithTag("Asteroid");
         int index2 = 0;
-        int length2 = objArray2.Length;
-        for (float num1 = a; index2 < length2; ++index2)
+        int length2 = asteroidList.Length;
+        for (; index2 < length2; ++index2)
         {
-            GameObject obj2 = objArray2[index2];
-            Vector3 position = obj2.transform.position;
-            float num = (position - transform.position).sqrMagnitude;
-            if (!(num >= num1))
+            GameObject asteroid = asteroidList[index2];
+            Vector3 position = asteroid.transform.position;
+            float sqrDistance = (position - transform.position).sqrMagnitude;
+            if (!(sqrDistance >= bestSqrDistance))
             {
-                bestTarget = obj2.transform;
-                num1 = num;
+                bestTarget = asteroid.transform;
+                bestSqrDistance = sqrDistance;
             }
             if (Input.GetKeyDown("t"))
             {
