@@ -48,9 +48,8 @@ public class BlackScreenFaderRepeat : MonoBehaviour
             guiTexture.color = Color.clear;
             // Alpha is set back to 0.95 before deactivating, so reactivating the object fades
             // again from near black.
-            float num1 = 0.95f;
             Color color = guiTexture.color;
-            color.a = num1;
+            color.a = 0.95f;
             guiTexture.color = color;
             gameObject.SetActive(false);
         }

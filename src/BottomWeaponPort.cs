@@ -23,8 +23,8 @@ public class BottomWeaponPort : MonoBehaviour
         // A null target, or the player as fallback, is tested by Boo truthiness before aiming.
         if (RuntimeServices.ToBool(EnemyTarget))
         {
-            Quaternion b = Quaternion.LookRotation((Vector3) RuntimeServices.InvokeBinaryOperator("op_Subtraction", ((UnityEngine.Component) EnemyTarget).transform.position, transform.position));
-            transform.rotation = Quaternion.Slerp(transform.rotation, b, Time.deltaTime * damp);
+            Quaternion rotation = Quaternion.LookRotation((Vector3) RuntimeServices.InvokeBinaryOperator("op_Subtraction", ((UnityEngine.Component) EnemyTarget).transform.position, transform.position));
+            transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damp);
         }
     }
 
@@ -34,8 +34,8 @@ public class BottomWeaponPort : MonoBehaviour
         if (MoveAround.CanFire && MoveAround.WeaponEnergy > 9)
         {
             MoveAround.CanFire = false;
-            Transform transform = (Transform)Instantiate(Projectile, GameObject.Find("Bottomspawnpoint").transform.position, Quaternion.identity);
-            transform.rigidbody.AddForce(this.transform.forward * 1000);
+            Transform projectile = (Transform)Instantiate(Projectile, GameObject.Find("Bottomspawnpoint").transform.position, Quaternion.identity);
+            projectile.rigidbody.AddForce(transform.forward * 1000);
             MoveAround.WeaponEnergy -= 2;
             yield return new WaitForSeconds(0.3f);
             MoveAround.CanFire = true;

@@ -16,10 +16,10 @@ public class CameraShaking : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        float num1 = UnityEngine.Random.Range(0.02f, -0.02f);
-        float num2 = UnityEngine.Random.Range(0.02f, -0.02f);
-        float num3 = UnityEngine.Random.Range(0.02f, -0.02f);
-        ChosenCamera.transform.position = ChosenCamera.transform.position + new Vector3(num1, num2, num3);
+        float x = UnityEngine.Random.Range(0.02f, -0.02f);
+        float y = UnityEngine.Random.Range(0.02f, -0.02f);
+        float z = UnityEngine.Random.Range(0.02f, -0.02f);
+        ChosenCamera.transform.position = ChosenCamera.transform.position + new Vector3(x, y, z);
     }
 
     public virtual void Main()

@@ -9,7 +9,7 @@ using UnityEngine;
 [Serializable]
 public class DoorOpening : MonoBehaviour
 {
-    public object ka;
+    public object DoorAnimator;
     public AudioClip DoorOpen;
     public bool DoorIsOpened;
 
@@ -22,7 +22,7 @@ public class DoorOpening : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        ka = GetComponent("Animator");
+        DoorAnimator = GetComponent("Animator");
         DoorIsOpened = false;
     }
 
@@ -34,26 +34,26 @@ public class DoorOpening : MonoBehaviour
         if (hit.gameObject.tag == "Trigger" && !DoorIsOpened)
         {
             collider.enabled = false;
-            RuntimeServices.SetProperty(ka, "enabled", true);
+            RuntimeServices.SetProperty(DoorAnimator, "enabled", true);
             // Speed 1 plays the clip forward to open; the other branch uses -1 to play it back and
             // close.
-            RuntimeServices.SetProperty(ka, "speed", 1f);
+            RuntimeServices.SetProperty(DoorAnimator, "speed", 1f);
             audio.PlayOneShot(DoorOpen);
             DoorIsOpened = true;
             yield return new WaitForSeconds(1f);
             // Disabling the Animator freezes the door at its end pose.
-            RuntimeServices.SetProperty(ka, "enabled", false);
+            RuntimeServices.SetProperty(DoorAnimator, "enabled", false);
             collider.enabled = true;
         }
         else if (hit.gameObject.tag == "Trigger" && DoorIsOpened)
         {
             collider.enabled = false;
-            RuntimeServices.SetProperty(ka, "enabled", true);
-            RuntimeServices.SetProperty(ka, "speed", -1f);
+            RuntimeServices.SetProperty(DoorAnimator, "enabled", true);
+            RuntimeServices.SetProperty(DoorAnimator, "speed", -1f);
             audio.PlayOneShot(DoorOpen);
             DoorIsOpened = false;
             yield return new WaitForSeconds(1f);
-            RuntimeServices.SetProperty(ka, "enabled", false);
+            RuntimeServices.SetProperty(DoorAnimator, "enabled", false);
             collider.enabled = true;
         }
     }

@@ -24,9 +24,9 @@ public class TextureRotation : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        float num1 = Time.time * scrollSpeed;
-        float num2 = Time.time * otherSpeed;
-        renderer.material.mainTextureOffset = new Vector2(num1, num2);
+        float offset = Time.time * scrollSpeed;
+        float offset2 = Time.time * otherSpeed;
+        renderer.material.mainTextureOffset = new Vector2(offset, offset2);
     }
 
     public virtual void Main()

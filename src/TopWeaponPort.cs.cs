@@ -39,10 +39,10 @@ public class TopWeaponPort : MonoBehaviour
             {
                 // One Slerp step covers Time.deltaTime * damp of the angle. At 60 fps with damp 6
                 // that is about a tenth of the way.
-                Quaternion quaternion = Quaternion.LookRotation((Vector3) RuntimeServices.InvokeBinaryOperator("op_Subtraction",
+                Quaternion rotation = Quaternion.LookRotation((Vector3) RuntimeServices.InvokeBinaryOperator("op_Subtraction",
                     UnityRuntimeServices.GetProperty(EnemyTarget, "position"),
                     transform.position));
-                transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, Time.deltaTime * damp);
+                transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damp);
             }
         }
         // Same handling as the "Enemy" branch above.
@@ -53,10 +53,10 @@ public class TopWeaponPort : MonoBehaviour
             EnemyTarget = CameraTargeting.currentTarget;
             if (RuntimeServices.ToBool(EnemyTarget))
             {
-                Quaternion quaternion = Quaternion.LookRotation((Vector3) RuntimeServices.InvokeBinaryOperator("op_Subtraction",
+                Quaternion rotation = Quaternion.LookRotation((Vector3) RuntimeServices.InvokeBinaryOperator("op_Subtraction",
                     UnityRuntimeServices.GetProperty(EnemyTarget, "position"),
                     transform.position));
-                transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, Time.deltaTime * damp);
+                transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damp);
             }
         }
     }
@@ -82,8 +82,8 @@ public class TopWeaponPort : MonoBehaviour
         MoveAround.CanFire = false;
         // The spawn point is looked up by name on every shot. The force follows this turret's
         // forward axis, not the target direction.
-        Transform firedleft = (Transform) UnityEngine.Object.Instantiate(Projectile, GameObject.Find("Topspawnpoint").transform.position, Quaternion.identity);
-        firedleft.rigidbody.AddForce(transform.forward * 1000);
+        Transform projectile = (Transform) UnityEngine.Object.Instantiate(Projectile, GameObject.Find("Topspawnpoint").transform.position, Quaternion.identity);
+        projectile.rigidbody.AddForce(transform.forward * 1000);
         MoveAround.WeaponEnergy -= 2;
         yield return new WaitForSeconds(0.22f);
         MoveAround.CanFire = true;

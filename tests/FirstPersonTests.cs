@@ -178,7 +178,7 @@ public class FirstPersonTests : SceneTest
     {
         var door = Add<DoorOpening>("Door");
         Scene.Frame();
-        var animator = (Animator)door.ka;
+        var animator = (Animator)door.DoorAnimator;
         Scene.Enter("Door", "Trigger");
         Assert.True(animator.enabled && !door.collider.enabled && door.DoorIsOpened);
         Assert.Equal(1, animator.speed);
