@@ -20,7 +20,7 @@ public class AsteroidTests : SceneTest
     }
 
     [Fact]
-    public void Job17_Asteroid_BreaksUpOneSecondAfterTheTenthHit()
+    public void Asteroid_BreaksUpOneSecondAfterTheTenthHit()
     {
         var rock = Add<AsteroidScript>("Rock", "RotateY=1");
         Scene.Frame();

@@ -5,7 +5,7 @@ using Xunit;
 public class EnemyTests : SceneTest
 {
     [Fact]
-    public void Job14_EnemyFighter_ChasesCirclesClimbsAndFiresInRange()
+    public void EnemyFighter_ChasesCirclesClimbsAndFiresInRange()
     {
         var enemy = Add<EnemyAI>("Enemy", "LookAtTarget=Player");
         enemy.transform.position = new Vector3(0, 0, 60);
@@ -36,7 +36,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void Job15_Drone_DriftsThenChasesAndFiresThenRetreatsWhenClose()
+    public void Drone_DriftsThenChasesAndFiresThenRetreatsWhenClose()
     {
         var droid = Add<DroidAI>("Droid", "LookAtTarget=Player");
         var drifting = Add<DroidAI>("Drifting", "LookAtTarget=Player", "AutomoveTimer=100");
@@ -55,7 +55,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void Job16_EnemyAndDroneDamage()
+    public void EnemyAndDroneDamage()
     {
         var drone = Add<DamageCounterDroid>("Drone");
         Scene.Frame();
@@ -97,7 +97,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void Job23_EnemyList_HoldsEveryEnemy()
+    public void EnemyList_HoldsEveryEnemy()
     {
         var list = Add<TargetEnemy>("Targeting");
         var first = Scene.Spawn("Enemy", "Enemy", new Vector3(0, 0, 5));

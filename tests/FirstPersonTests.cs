@@ -5,7 +5,7 @@ using Xunit;
 public class FirstPersonTests : SceneTest
 {
     [Fact]
-    public void Job26_WalkingAndRunning()
+    public void WalkingAndRunning()
     {
         var sound = Add<WalkingSound>("Player");
         var motor = Add<CharacterMotor>("Player");
@@ -46,7 +46,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job27_Torch_FTurnsItOffAndOn()
+    public void Torch_FTurnsItOffAndOn()
     {
         var control = Add<PlayerControl>("Player");
         Scene.Press("f");
@@ -58,7 +58,7 @@ public class FirstPersonTests : SceneTest
     [Theory]
     [InlineData("YouAreSlenderman", true)]
     [InlineData("IDontKnow", false)]
-    public void Job24_StoryChoice_PicksTheEndingAndStartsTheIntro(string choice, bool bad)
+    public void StoryChoice_PicksTheEndingAndStartsTheIntro(string choice, bool bad)
     {
         var start = Add<StartingTheGame>("Menu");
         Add<ClickChoice>("YouAreSlenderman", "ButtonChoice=YouAreSlenderman");
@@ -79,7 +79,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job25_Opening_ControlsReturnAt11Point8()
+    public void Opening_ControlsReturnAt11Point8()
     {
         var intro = Add<IntroScript>("Intro");
         Scene.Frame();
@@ -92,7 +92,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job28_Notes_PickUpThenEOrReturnPutsItDown()
+    public void Notes_PickUpThenEOrReturnPutsItDown()
     {
         var note = Add<WorldNote>("Note");
         note.GUINote.enabled = false;
@@ -109,7 +109,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job29_Pickups_ItemHidden015SecondsAfterTheSound()
+    public void Pickups_ItemHidden015SecondsAfterTheSound()
     {
         var pickup = Add<NotActiveOnPickup>("Pickup");
         Scene.Enter("Pickup", "Trigger");
@@ -122,7 +122,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job30_FuseAndStorageDoor()
+    public void FuseAndStorageDoor()
     {
         var box = Add<FuseActive>("FuseBox");
         var door = Add<DoorOpeningStorage>("StorageDoor");
@@ -150,7 +150,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job31_MainDoor_NeedsBothFuses()
+    public void MainDoor_NeedsBothFuses()
     {
         var box = Add<FuseActiveMain>("FuseBox");
         var door = Add<DoorOpeningMain>("MainDoor");
@@ -174,7 +174,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job32_ToggleDoor_OpensThenClosesForASecondEach()
+    public void ToggleDoor_OpensThenClosesForASecondEach()
     {
         var door = Add<DoorOpening>("Door");
         Scene.Frame();
@@ -194,7 +194,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job33_CeilingLights_OnWhenThePlayerEnters()
+    public void CeilingLights_OnWhenThePlayerEnters()
     {
         var lights = Add<LightTrigger>("Lights");
         Scene.Frame();
@@ -206,7 +206,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job34_Scares_TorchOffClearsTheScreensAndRearms()
+    public void Scares_TorchOffClearsTheScreensAndRearms()
     {
         var slender = Add<SlendermanTrigger>("SlenderZone");
         var spirit = Add<SpiritTrigger>("SpiritZone", "BlackScreen=SpiritBlack", "StaticScreen=SpiritStatic");
@@ -250,7 +250,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job35_SpiritPassing_ArmedByNote4ThenPlaysOnce()
+    public void SpiritPassing_ArmedByNote4ThenPlaysOnce()
     {
         var passing = Add<PassingSpiritTrigger>("Passing");
         var spirit = Add<SpiritPassingTrigger>("SpiritPassingTrigger");
@@ -269,7 +269,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job36_ElevatorEnding()
+    public void ElevatorEnding()
     {
         var shaker = Add<CameraShaking>("Shaker");
         var lift = Add<ElevatorTriggerEnd>("Elevator", "script=Shaker");
@@ -295,7 +295,7 @@ public class FirstPersonTests : SceneTest
     }
 
     [Fact]
-    public void Job37_Credits()
+    public void Credits()
     {
         var wall = Add<WhiteWall>("WhiteWall");
         wall.ElevatorCamera.SetActive(false);

@@ -8,7 +8,7 @@ public class FlightTests : SceneTest
     int Shots => Count("spawn Projectile(Clone)");
 
     [Fact]
-    public void Job08_Flight_MovesTurnsAndRecharges()
+    public void Flight_MovesTurnsAndRecharges()
     {
         var ship = Add<MoveAround>("Ship");
         Scene.Hold("up");
@@ -27,7 +27,7 @@ public class FlightTests : SceneTest
     }
 
     [Fact]
-    public void Job09_AimedFire_NearestEnemyTargetedAndAShotEvery03Seconds()
+    public void AimedFire_NearestEnemyTargetedAndAShotEvery03Seconds()
     {
         CameraTargeting.currentTarget = null;
         var targeting = Add<CameraTargeting>("Targeting", "distance=2");
@@ -81,7 +81,7 @@ public class FlightTests : SceneTest
     }
 
     [Fact]
-    public void Job10_TopWeaponPort_OneShotPerEntryWithJumpHeld()
+    public void TopWeaponPort_OneShotPerEntryWithJumpHeld()
     {
         MoveAround.CanFire = true;
         MoveAround.WeaponEnergy = 100;
@@ -105,7 +105,7 @@ public class FlightTests : SceneTest
     }
 
     [Fact]
-    public void Job11_CameraSwitching_VCyclesThirdFirstMain()
+    public void CameraSwitching_VCyclesThirdFirstMain()
     {
         DamageCounterFrontHULL.WeapOnline = true;
         var cameras = Add<CameraSwitch>("Switch");
@@ -125,7 +125,7 @@ public class FlightTests : SceneTest
     }
 
     [Fact]
-    public void Job11_NotLookAtEnemyTarget_TurnsThePortToTheShipsHeading()
+    public void NotLookAtEnemyTarget_TurnsThePortToTheShipsHeading()
     {
         var port = Add<NotLookAtEnemyTarget>("Port");
         port.Player.rotation = Quaternion.Euler(0, 90, 0);

@@ -6,7 +6,7 @@ using Xunit;
 public class HullTests : SceneTest
 {
     [Fact]
-    public void Job12_HullDamage_SectionsAndGlobalHealth()
+    public void HullDamage_SectionsAndGlobalHealth()
     {
         HealthCounter.health = 100;
         HealthCounter.ShipExp = false;
@@ -123,7 +123,7 @@ public class HullTests : SceneTest
     }
 
     [Fact]
-    public void Job13_AnomalyZoneAndGameOver()
+    public void AnomalyZoneAndGameOver()
     {
         HealthCounter.health = 100;
         HealthCounter.ShipExp = true; // as an earlier run that ended in game over left it

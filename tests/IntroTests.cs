@@ -5,7 +5,7 @@ using Xunit;
 public class IntroTests : SceneTest
 {
     [Fact]
-    public void Job01_MenuButtons_ColourOnHoverAndActionOnRelease()
+    public void MenuButtons_ColourOnHoverAndActionOnRelease()
     {
         var game = Add<MenuButtons>("Game", "isGameButton=true");
         Add<MenuButtons>("Credits", "isCreditsButton=true");
@@ -25,7 +25,7 @@ public class IntroTests : SceneTest
     }
 
     [Fact]
-    public void Job02_QuoteScreen_OneQuoteFrom1To7ThenIntroAttackAt8()
+    public void QuoteScreen_OneQuoteFrom1To7ThenIntroAttackAt8()
     {
         var words = Add<IntroWords>("Intro");
         foreach (var quote in words.Quotes) quote.SetActive(false);
@@ -44,7 +44,7 @@ public class IntroTests : SceneTest
     }
 
     [Fact]
-    public void Job03_AttackIntroCaptions_OnTheirTimeline()
+    public void AttackIntroCaptions_OnTheirTimeline()
     {
         Add<IntroText>("Intro");
         Scene.Wait(52);
@@ -56,7 +56,7 @@ public class IntroTests : SceneTest
     }
 
     [Fact]
-    public void Job04_IntroShipMotion()
+    public void IntroShipMotion()
     {
         Add<MovingShip>("Mover");
         var fighter = Add<AutoMove1>("Fighter");
@@ -87,7 +87,7 @@ public class IntroTests : SceneTest
     }
 
     [Fact]
-    public void Job05_TextureScrolling_OffsetsAt5Seconds()
+    public void TextureScrolling_OffsetsAt5Seconds()
     {
         var auto = Add<AutoTextureMove>("Water");
         var offset = Add<TextureOffset>("Lava");
@@ -99,7 +99,7 @@ public class IntroTests : SceneTest
     }
 
     [Fact]
-    public void Job06_DryDockDeparture()
+    public void DryDockDeparture()
     {
         var intro = Add<Intro>("Intro");
         RunTo(43.8);

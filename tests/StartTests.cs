@@ -26,7 +26,7 @@ public class StartTests : SceneTest
     }
 
     [Fact]
-    public void Job21_CallEndScene_BeforeEveryFrameUntilLevel0Loads()
+    public void CallEndScene_BeforeEveryFrameUntilLevel0Loads()
     {
         var printed = Start("add Fade FadeScreen", "call Fade Nothing", "wait 5", "call Fade EndScene 4", "print Fade");
         Assert.Equal("unknown method: Fade Nothing\n[3.98] Fade GUITexture off\n[5.00] Fade GUITexture on\n[7.96] load 0\n"

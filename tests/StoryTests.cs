@@ -5,7 +5,7 @@ using Xunit;
 public class StoryTests : SceneTest
 {
     [Fact]
-    public void Job07_Tutorial_EachTaskStartsTheNextStage()
+    public void Tutorial_EachTaskStartsTheNextStage()
     {
         var d1 = Add<DialogueD1>("Tutorial");
         RunTo(46.98);
@@ -35,7 +35,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job07_Tutorial_ShownByTheIntroThenRestartedByItPlaysOnce()
+    public void Tutorial_ShownByTheIntroThenRestartedByItPlaysOnce()
     {
         Add<Intro>("Intro");
         Add<DialogueD1>("D1");
@@ -45,7 +45,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job07_TargetWindow_GreenOncePreviousIsGoneThenEnteredHidesBoth()
+    public void TargetWindow_GreenOncePreviousIsGoneThenEnteredHidesBoth()
     {
         var window = Add<TargetWindow>("Window2", "CurrWindow=Window2", "PrevWindow=Window1");
         window.collider.enabled = false;
@@ -65,7 +65,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job18_CargoEscort()
+    public void CargoEscort()
     {
         ShipReachedPoint.AtPointOne = ShipReachedPoint.ObjectiveDone = false;
         var d2 = Add<DialogueD2>("Escort");
@@ -103,7 +103,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job19_AnomalyDroneWavesAndJump()
+    public void AnomalyDroneWavesAndJump()
     {
         DialogueD2.Dialogue03Start = true;
         var d3 = Add<DialogueD3>("Anomaly");
@@ -133,7 +133,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job20_LevelTwoEnding()
+    public void LevelTwoEnding()
     {
         var ending = Add<DialogueL2D1>("Ending");
         var fader = ending.FaderScreen.guiTexture;
@@ -150,7 +150,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job21_ScreenFades_ToClearThenEndSceneToBlackAndLevel0()
+    public void ScreenFades_ToClearThenEndSceneToBlackAndLevel0()
     {
         var fade = Add<FadeScreen>("Fade");
         var repeat = Add<BlackScreenFaderRepeat>("Repeat");
@@ -172,7 +172,7 @@ public class StoryTests : SceneTest
     }
 
     [Fact]
-    public void Job22_LevelEndZones()
+    public void LevelEndZones()
     {
         var end = Add<EndGame>("Gate");
         end.CameraSwitch.SetActive(false);
